@@ -1,14 +1,11 @@
 using Fentevo.CustomComponents;
 using Fentevo.Domain;
 using Fentevo.Domain.Lunch;
-using Fentevo.HardwareWorkstationPort;
 using Fentevo.FentevoLib;
 using Fentevo.Lunch.Client.DomainCache;
 using Fentevo.Lunch.Client.Win.AppLogic;
 using Fentevo.Lunch.Client.Win.Properties;
-using Fentevo.Rest.Services.Apps.Base;
 using Fentevo.Rest.Services.Apps.Lunch;
-using Fentevo.Rest.Services.Apps.Visitors;
 using FentevoHardware;
 using FentevoHardware.Definitions;
 using System;
@@ -22,6 +19,8 @@ using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using CopyableMessageBox = Fentevo.CustomComponents.CopyableMessageBox;
+using Logger = Fentevo.FentevoLib.Logger;
 
 namespace Fentevo.Lunch.Client.Win
 {
@@ -490,7 +489,7 @@ namespace Fentevo.Lunch.Client.Win
                 shownDates = DatesPerOffset[0];
 
                 dateShowingStart = shownDates[0];
-                dateShowingStop = shownDates[shownDates.Count - 1];
+                dateShowingStop = shownDates[shownDates.Count - 1].AddDays(1);
 
                 this.currentDateOffset = 0;
 

@@ -4,14 +4,9 @@ using System.Drawing;
 using System.Resources;
 using System.Net.NetworkInformation;
 using log4net;
-using Fentevo.Dto;
-using Fentevo.Rest.Client;
-using Fentevo.Rest.HttpService.Base;
 using Fentevo.Rest.Shared;
-using Fentevo.Rest.Shared.Services;
 using Fentevo.Rest.Client.Win;
 using Fentevo.CustomComponents;
-using Fentevo.Domain.Extensions;
 using System.Runtime.CompilerServices;
 
 

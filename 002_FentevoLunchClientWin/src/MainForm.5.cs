@@ -1,11 +1,9 @@
 using Fentevo;
 using Fentevo.Domain;
 using Fentevo.Domain.Lunch;
-using Fentevo.DomainMapper;
 using Fentevo.FentevoLib.Logger;
 using Fentevo.Lunch.Client.DomainCache;
 using Fentevo.Lunch.Client.Win.AppLogic;
-using Fentevo.Lunch.Client.Win.Controls;
 using Fentevo.Rest.Services.Apps.Lunch;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -30,10 +28,6 @@ namespace Fentevo.Lunch.Client.Win
         public delegate void HideDialogFormCallback();
 
         private delegate void SetDayPanels(Panel pnl, DayPanelData panelData, List<LunchMenu> menus);
-
-        public delegate void SetTextCallback(string text);
-
-        public delegate void ShowAvailableMenusCallback(int menusForIntervalId);
 
         private delegate void ShowOderedMenusCallback(string menuTitle, string menuDescripton);
 

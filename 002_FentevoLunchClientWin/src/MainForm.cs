@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Fentevo.Domain;
 using Fentevo.Domain.Lunch;
+using Fentevo.Lunch.Client.DomainCache;
 using static Fentevo.Lunch.Client.Win.AppLogic.Configuration;
 
 namespace Fentevo.Lunch.Client.Win
@@ -454,7 +455,7 @@ namespace Fentevo.Lunch.Client.Win
             {
                 dateShowingStart = dateShowingStart.AddDays(1);
             }
-            shownDates = Repository.GetShownDates(dateShowingStart, PlaceId, out dateShowingStop);
+            shownDates = Repository.GetShownDates(dateShowingStart, PlaceId, ref dateShowingStop);
             if (ForSmallerScreen)
             {
                 // Small screens keep only the first four shown dates. The stop date becomes the
@@ -482,7 +483,7 @@ namespace Fentevo.Lunch.Client.Win
             menuTypes = tmp.menuTypes;
             menuGroups = tmp.menuGroups;
 
-            Repository.GetGuests(out visitors, out visitorMeals);
+            Repository.GetGuests(ref visitors, ref visitorMeals);
 
             // Sets the reference point for the incremental updates in UpdateCodeksUserData.
             lastUserUpdate = DateTime.Now;
@@ -501,7 +502,7 @@ namespace Fentevo.Lunch.Client.Win
                 return;
 
             Repository.GetCodeksUserChanges(lastUserUpdate);
-            Repository.GetGuests(out visitors, out visitorMeals);
+            Repository.GetGuests(ref visitors, ref visitorMeals);
 
             lastUserUpdate = DateTime.Now;
             log.LogMessage(Message.LunchClientSystemMessage, "Function ReloadCodeksData has ended", "");
@@ -583,7 +584,6 @@ namespace Fentevo.Lunch.Client.Win
 
         
 
-        public delegate void SetDayPanels(Panel pnl, DayPanelData panelData, List<LunchMenu> menus);
         /// <summary>
         /// Marshals to the UI thread when called from a background worker, since the panels may
         /// only be changed on the thread that created them.
@@ -703,6 +703,207 @@ namespace Fentevo.Lunch.Client.Win
             log.LogMessage(Message.LunchClientSystemMessage, "Lunch Client closing", "");
             Repository.DisconnectCodeks();
             Application.Exit();
+        }
+
+        /// <summary>
+        /// Sets the keyword texts and the labels' fixed texts in the configured language; the
+        /// English defaults of the fields are the fallbacks.
+        /// </summary>
+        private void TranslateKeywords()
+        {
+            chooseInterval = TranslationManager.Translate("lunch_choose_interval", chooseInterval, language);
+            noCurrentLunch = TranslationManager.Translate("lunch_no_lunch_interval", noCurrentLunch, language);
+            awaitingRegistration = TranslationManager.Translate("lunch_awaiting_registration", awaitingRegistration, language);
+            noOrderedLunch = TranslationManager.Translate("lunch_did_not_order_lunch", noOrderedLunch, language);
+            cantGetOrdersData = TranslationManager.Translate("lunch_cant_get_users_menu", cantGetOrdersData, language);
+            stopOrdering = TranslationManager.Translate("lunch_stop_ordering", stopOrdering, language);
+            noDefinedIntervals = TranslationManager.Translate("lunch_no_defined_intervals", noDefinedIntervals, language);
+            unknown = TranslationManager.Translate("mm_unknown", unknown, language);
+            userKeyword = TranslationManager.Translate("mm_user", userKeyword, language);
+            alreadyServed = TranslationManager.Translate("lunch_already_served", alreadyServed, language);
+            onlyOneMealPerDay = TranslationManager.Translate("lunch_only_one_meal_per_day", onlyOneMealPerDay, language);
+            waitingForData = TranslationManager.Translate("lunch_waiting_for_data", waitingForData, language);
+
+            lblCurrentUser.Text = awaitingRegistration;
+            lblExit.Text = TranslationManager.Translate("mm_exit", "Exit", language);
+            lblCookGuests.Text = TranslationManager.Translate("lunch_guests", "Guests", language);
+        }
+
+        /// <summary>
+        /// Counts a lunch of menuId just served into the meal status panel at once; the overview is
+        /// fetched from the server instead when asked to or when none has been fetched yet.
+        /// </summary>
+        private void RefreshLunchStatuses(int menuId, bool reloadFromServer)
+        {
+            if (currentIntervalId == 0)
+                return;
+
+            if (reloadFromServer || mealStatuses == null)
+            {
+                Repository.GetLunchMealOverview(currentIntervalId, PlaceId, ref mealStatuses);
+            }
+            else
+            {
+                var meal = mealStatuses.FirstOrDefault(ms => ms.MenuId == menuId);
+                if (meal != null)
+                    meal.Served++;
+            }
+            ShowCookMealStauses();
+        }
+
+        /// <summary>
+        /// Shows one row for each of today's menus of the current interval: served of ordered.
+        /// Called from the card reader's thread too, so the rows are added through Invoke.
+        /// </summary>
+        private void ShowCookMealStauses()
+        {
+            ClearLunchStatusPanel();
+            if (mealStatuses == null)
+                return;
+
+            int top = 0;
+            foreach (var menu in availableMenus.Where(am => am.Date == DateTime.Today && am.IntervalId == currentIntervalId))
+            {
+                var meal = mealStatuses.FirstOrDefault(ms => ms.MenuId == menu.Id);
+                if (meal != null)
+                {
+                    AddLunchStatusRow(menu, meal, top);
+                    top += 30 + AppLogic.Configuration.panelPadding;
+                }
+            }
+            isStatusPanelCleared = false;
+        }
+
+        private void AddLunchStatusRow(LunchMenu menu, LunchMealStatus meal, int top)
+        {
+            if (pnlLunchMealStatuses.InvokeRequired)
+            {
+                Invoke(new AddLunchStatus(AddLunchStatusRow), menu, meal, top);
+                return;
+            }
+
+            Label lbl = new Label()
+            {
+                Text = menu.Title + ": " + meal.Served + " / " + meal.Ordered,
+                Top = top,
+                Height = 30,
+                Width = pnlLunchMealStatuses.Width,
+                TextAlign = ContentAlignment.MiddleLeft
+            };
+            lbl.Font = new Font(lbl.Font.FontFamily, AppLogic.Configuration.descriptionFontSize);
+            pnlLunchMealStatuses.Controls.Add(lbl);
+        }
+
+        private void ClearLunchStatusPanel()
+        {
+            if (pnlLunchMealStatuses.InvokeRequired)
+            {
+                Invoke(new ClearLunchStatuses(ClearLunchStatusPanel));
+                return;
+            }
+
+            pnlLunchMealStatuses.Controls.Clear();
+            isStatusPanelCleared = true;
+        }
+
+        /// <summary>
+        /// Reloads the menus of dateShowingStart..dateShowingStop and redraws the day panels, with
+        /// the shown diner's orders highlighted.
+        /// </summary>
+        private void ReloadShownLunches()
+        {
+            availableMenus = Repository.GetAvailableMenus(dateShowingStart.AddDays(-1), dateShowingStop);
+            CreateDayPanelDatas();
+            AddAvailableMenusToPanels();
+            if (currentUserId != 0)
+                HilightAllSelectedMenus(currentUserOrderedMenuIds);
+        }
+
+        /// <summary>
+        /// Moves the shown diner to the next period: the dates after dateShowingStop, fetched once
+        /// and kept in DatesPerOffset.
+        /// </summary>
+        private void lblNextPeriod_Click(object sender, EventArgs e)
+        {
+            if (currentUserId == 0)
+                return;
+
+            if (!DatesPerOffset.ContainsKey(currentDateOffset + 1))
+            {
+                DateTime nextStop = dateShowingStop;
+                var dates = Repository.GetAdvancedShownDates(dateShowingStop, PlaceId, ref nextStop);
+                if (dates == null || dates.Count == 0)
+                    return;
+                DatesPerOffset[currentDateOffset + 1] = ForSmallerScreen ? dates.GetRange(0, 4) : dates;
+            }
+            currentDateOffset++;
+            ShowDatesOfOffset();
+        }
+
+        private void lblPreviousPeriod_Click(object sender, EventArgs e)
+        {
+            if (currentUserId == 0 || currentDateOffset == 0)
+                return;
+
+            currentDateOffset--;
+            ShowDatesOfOffset();
+        }
+
+        /// <summary>
+        /// Shows the dates kept for currentDateOffset; the stop is the day after the last date, as
+        /// ReloadCodeksData sets it.
+        /// </summary>
+        private void ShowDatesOfOffset()
+        {
+            shownDates = DatesPerOffset[currentDateOffset];
+            dateShowingStart = shownDates[0];
+            dateShowingStop = shownDates[shownDates.Count - 1].AddDays(1);
+            ReloadShownLunches();
+            ShowSelectedOrderingPeriod();
+            ExtendCurrentUserShownTimer();
+        }
+
+        /// <summary>
+        /// Shows today's guests; the one picked (registeredGuest is the meal's id) is served as a
+        /// swiped card is on the cook's side: shown in the top row and the lunch saved.
+        /// </summary>
+        private void lblCookGuests_Click(object sender, EventArgs e)
+        {
+            if (visitors == null || visitorMeals == null || visitorMeals.Count == 0)
+                return;
+
+            guestsForm.LoadVisitors(visitors);
+            guestsForm.LoadVisitorMeals(visitorMeals);
+            guestsForm.CreateLayout();
+            setFormLocation(guestsForm);
+            if (guestsForm.ShowDialog() != DialogResult.OK)
+                return;
+
+            var meal = visitorMeals.FirstOrDefault(vm => vm.Id == guestsForm.registeredGuest);
+            var visitor = visitors.FirstOrDefault(v => v.Id == meal?.VisitorId);
+            if (visitor == null)
+                return;
+
+            ShowUserNameCook(new LcUser() { Lastname = visitor.Lastname, Firstname = visitor.Firstname, VisitorId = visitor.Id }, false);
+            previousUserId = 0;
+            var menu = availableMenus.FirstOrDefault(am => am.Id == meal.MenuId);
+            lblCookMenuTitle1.Text = menu?.Title ?? "";
+            lblCookUser1MealDescription.Text = menu?.LunchDesc ?? "";
+
+            LunchMenuServedData lunchData = new LunchMenuServedData()
+            {
+                MenuId = meal.MenuId,
+                VisitorId = visitor.Id,
+                TimeServed = DateTime.Now,
+                IntervalId = currentIntervalId,
+                PlaceId = PlaceId,
+                Card = ""
+            };
+            if (!backgroundSaveServedLunch.IsBusy)
+                backgroundSaveServedLunch.RunWorkerAsync(lunchData);
+            else
+                Repository.SaveServedLunchToCache(lunchData);
+            RefreshLunchStatuses(meal.MenuId, false);
         }
 
         private delegate void ShowUserLabel(string label, string user, string menuGroup);

@@ -1,5 +1,4 @@
 using Fentevo.FentevoLib.Logger;
-using Fentevo.FentevoLib.Utils;
 using Fentevo.Lunch.Client.DomainCache;
 using Fentevo.Lunch.Client.Win.AppLogic;
 using log4net.Config;
@@ -40,7 +39,6 @@ namespace Fentevo.Lunch.Client.Win
             DomainCacheManager.Init(Configuration.LunchDataDir);
             log.LogMessage(Fentevo.FentevoLib.Logger.Message.logINFO, "Local data cache started", "");
             Application.EnableVisualStyles();
-            Application.SetHighDpiMode(HighDpiMode.SystemAware);
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new MainForm(args));
         }

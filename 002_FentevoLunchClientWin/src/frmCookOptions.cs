@@ -1,5 +1,4 @@
 using Fentevo.Domain;
-using Fentevo.DomainMapper;
 using Fentevo.FentevoLib.Translations;
 using Fentevo.Lunch.Client.Win.AppLogic;
 

@@ -1,5 +1,4 @@
 using Fentevo.Domain;
-using Fentevo.DomainMapper;
 using Fentevo.FentevoLib.Logger;
 using Fentevo.Lunch.Client.Win.AppLogic;
 using System;

@@ -3,8 +3,6 @@ using FentevoHardware.Controllers.StandaloneReader;
 using FentevoHardware.Controllers.V9;
 using FentevoHardware.Definitions;
 using Fentevo.FentevoLib.Logger;
-using Fentevo.FentevoLib.Utils;
-using Fentevo.SDK.V9;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using Fentevo.Domain.Diet;
 using Fentevo.Domain.Lunch;
 using Fentevo.FentevoLib;
 using System.Collections.Generic;

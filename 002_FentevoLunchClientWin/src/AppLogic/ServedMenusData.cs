@@ -1,6 +1,4 @@
 using Fentevo.Domain.Lunch;
-using Fentevo.Domain.Users;
-using Fentevo.Lunch.Client.Win.DTOs;
 using System;
 using System.Windows.Forms;
 
