@@ -814,6 +814,11 @@ namespace Fentevo.Lunch.Client.Win
 
             if (result.Status == 0)
             {
+                // The answer lists the diner's orders of that day, which replace the ones kept
+                // since the swipe, so that a redraw highlights them too.
+                currentUserOrderedMenuIds?.RemoveAll(mi => mi.Date == resultData.Item2);
+                currentUserOrderedMenuIds?.AddRange(result.OrderedMenuIds);
+
                 // Update panels only if User ordered something
 
                 if (result.OrderedMenuIds.Count > 0)

@@ -875,6 +875,7 @@ namespace Fentevo.Lunch.Client.Win
             guestsForm.LoadVisitors(visitors);
             guestsForm.LoadVisitorMeals(visitorMeals);
             guestsForm.CreateLayout();
+            guestsForm.registeredGuest = 0;
             setFormLocation(guestsForm);
             if (guestsForm.ShowDialog() != DialogResult.OK)
                 return;
