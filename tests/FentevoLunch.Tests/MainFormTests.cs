@@ -1,0 +1,126 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Fentevo.Lunch.Client.Win;
+using Fentevo.Lunch.Client.Win.AppLogic;
+using Fentevo.Rest.Services.Apps.Lunch;
+using FentevoHardware;
+using Xunit;
+
+namespace FentevoLunch.Tests
+{
+    /// <summary>
+    /// The terminal's window in mode "Cook and user", started as Program starts it (configuration
+    /// present, automatic login), driven by its card reader and by clicks.
+    /// </summary>
+    public class MainFormTests
+    {
+        private static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        private static void Click(object owner, string handler, object sender)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new[] { sender, EventArgs.Empty });
+        }
+
+        /// <summary>Runs the window's message loop until the condition holds.</summary>
+        private static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
+        private static int MealsServed(int menuId)
+        {
+            var statuses = new System.Collections.Generic.List<LunchMealStatus>();
+            Repository.GetLunchMealOverview(1, 1, ref statuses);
+            return statuses.Where(s => s.MenuId == menuId).Sum(s => s.Served);
+        }
+
+        [Fact]
+        public void A_swiped_diner_is_shown_and_served_periods_are_browsed_and_a_guest_is_served()
+        {
+            using (var terminal = new Terminal())
+            {
+                var controller = new TcpListener(IPAddress.Loopback, 0);
+                controller.Start();
+                Configuration.iniFile = Path.Combine(terminal.DataDir, "configuration.ini");
+                File.WriteAllText(Configuration.iniFile, "");
+                Configuration.LoginMode = Configuration.LoginModes.UserAndCook;
+                Configuration.AutomaticLogin = true;
+                Configuration.UserShowingTime = 60000;
+                Configuration.action = Configuration.AlternativeActions.None;
+                Configuration.cardReaderType = ControllerType.RT_NETCTRL;
+                Configuration.cardReaderHost = "127.0.0.1";
+                Configuration.cardReaderTCPPort = (ushort)((IPEndPoint)controller.LocalEndpoint).Port;
+
+                var form = new MainForm(new string[0]);
+                try
+                {
+                    form.Show();
+                    var currentUser = Get<Label>(form, "lblCurrentUser");
+                    WaitFor(() => currentUser.Text == "Awaiting registration");
+                    Assert.Equal("Guests", Get<Label>(form, "lblCookGuests").Text);
+                    Assert.Equal("Lunch", Get<Label>(form, "lblCookCurrentInterval").Text);
+
+                    // A swipe shows the diner on both halves with today's order, and serves it.
+                    using (var line = controller.AcceptTcpClient())
+                    {
+                        byte[] card = Encoding.ASCII.GetBytes("1001\n");
+                        line.GetStream().Write(card, 0, card.Length);
+                        WaitFor(() => currentUser.Text == "Novak Ana" && Get<Label>(form, "lblCookMenuTitle1").Text == "Menu 1");
+                        Assert.StartsWith("Novak Ana", Get<Label>(form, "lblCookUser1").Text);
+                        var statuses = Get<Panel>(form, "pnlLunchMealStatuses");
+                        WaitFor(() => statuses.Controls.Cast<Control>().Any(c => c.Text == "Menu 1: 1 / 1"));
+                        WaitFor(() => MealsServed(100) == 1);
+
+                        // Next and previous period move the shown days and the period label.
+                        var period = Get<Label>(form, "lblSelectedPeriod");
+                        string firstPeriod = period.Text;
+                        Click(form, "lblNextPeriod_Click", null);
+                        DateTime next = DateTime.Today.AddDays(7);
+                        Assert.StartsWith(next.Day + "." + next.Month + ". - ", period.Text);
+                        Assert.Contains(Get<Panel>(form, "pnlFirstDay").Controls.Cast<Control>(), c => c.Controls.ContainsKey("lblDay" + next.ToShortDateString()));
+                        Click(form, "lblPreviousPeriod_Click", null);
+                        Assert.Equal(firstPeriod, period.Text);
+                        Click(form, "lblPreviousPeriod_Click", null);
+                        Assert.Equal(firstPeriod, period.Text);
+                    }
+
+                    // A guest picked from the guests dialog is served as a swiped card is.
+                    var guests = Get<frmGuests>(form, "guestsForm");
+                    var pick = new System.Windows.Forms.Timer() { Interval = 200 };
+                    pick.Tick += (sender, e) =>
+                    {
+                        pick.Stop();
+                        var guest = guests.Controls[0].Controls[0].Controls[0];
+                        Click(guests, "Guestlabel_Click", guest);
+                    };
+                    pick.Start();
+                    Click(form, "lblCookGuests_Click", null);
+                    Assert.Equal("Kos Eva", Get<Label>(form, "lblCookUser1").Text);
+                    Assert.Equal("Menu 2", Get<Label>(form, "lblCookMenuTitle1").Text);
+                    WaitFor(() => MealsServed(200) == 1);
+                }
+                finally
+                {
+                    form.Dispose();
+                    controller.Stop();
+                }
+            }
+        }
+    }
+}
