@@ -1,5 +1,5 @@
-// Stand-in for the card reader SDK: what a controller offers. Settings calls only keep what they
-// are given; GetNewEvents returns the card numbers read since the last call.
+// Stand-in for the card reader SDK: what a controller offers (FentevoController implements it for
+// both readers).
 using System.Collections.Generic;
 using FentevoHardware.Controllers.V9;
 using FentevoHardware.Definitions;

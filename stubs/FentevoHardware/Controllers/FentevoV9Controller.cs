@@ -8,32 +8,20 @@ using FentevoHardware.Definitions;
 
 namespace FentevoHardware.Controllers.V9
 {
-    public class FentevoV9Controller : IFentevoController
+    public class FentevoV9Controller : FentevoController
     {
         private readonly int id;
-        private FentevoData parameters = new FentevoData();
-        private FentevoData settings;
-        private FentevoData systemSettings;
-        private ControllerSetDataOptions data;
-        private List<FentevoHardwareHoliday> holidays;
-        private SDKCommunication line;
         private TcpClient client;
-        private CardLineReader lines;
 
         public FentevoV9Controller(int id)
         {
             this.id = id;
         }
 
-        public void Add(FentevoData parameters)
-        {
-            this.parameters = parameters;
-        }
-
         /// <summary>
         /// Opens the TCP connection, waiting up to the line's timeout; throws if it cannot connect.
         /// </summary>
-        public void Connect()
+        public override void Connect()
         {
             if (client != null)
             {
@@ -52,52 +40,22 @@ namespace FentevoHardware.Controllers.V9
             lines = new CardLineReader(client.GetStream());
         }
 
-        public void SetCommunicationLine(SDKCommunication line)
-        {
-            this.line = line;
-        }
-
-        public void UpdateSettings(FentevoData settings)
-        {
-            this.settings = settings;
-        }
-
-        public void UpdateSystemSettings(FentevoData settings)
-        {
-            systemSettings = settings;
-        }
-
-        public void SetData(ControllerSetDataOptions options, object progress)
-        {
-            data = options;
-        }
-
-        public void SetHolidays(List<FentevoHardwareHoliday> holidays)
-        {
-            this.holidays = holidays;
-        }
-
-        public void ClearMasters()
-        {
-        }
-
-        public void Commit(bool option1, bool option2, bool option3)
+        public override void Commit(bool option1, bool option2, bool option3)
         {
             Connect();
         }
 
         /// <summary>
-        /// Reconnects if the connection was lost, then waits up to "ComCommunicationTimeout" ms
-        /// for card numbers; an empty list when none came.
+        /// Reconnects if the connection was lost, then waits for card numbers.
         /// </summary>
-        public List<FentevoEvent> GetNewEvents()
+        public override List<FentevoEvent> GetNewEvents()
         {
             if (lines == null || lines.Failed)
             {
                 Connect();
             }
 
-            return lines.Take(Convert.ToInt32(parameters.Get("ComCommunicationTimeout")));
+            return base.GetNewEvents();
         }
     }
 }
