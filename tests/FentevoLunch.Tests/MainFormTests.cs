@@ -51,6 +51,15 @@ namespace FentevoLunch.Tests
         }
 
         [Fact]
+        public void The_login_dialog_shows_the_logo_from_the_resources()
+        {
+            using (var login = new Login(new System.Collections.Generic.List<Fentevo.Domain.Place>(), "en"))
+            {
+                Assert.NotNull(Get<PictureBox>(login, "ptbImage").Image);
+            }
+        }
+
+        [Fact]
         public void A_swiped_diner_is_shown_and_served_periods_are_browsed_and_a_guest_is_served()
         {
             using (var terminal = new Terminal())
