@@ -158,14 +158,8 @@ namespace FentevoServer
             public List<AccessesCollection> AccessGroups { get; set; } = new List<AccessesCollection>();
         }
 
-        private class MenuTemplate
+        private class MenuTemplate : LunchMenu
         {
-            public int Id { get; set; }
-            public int IntervalId { get; set; }
-            public int MenuGroupId { get; set; }
-            public string Title { get; set; }
-            public string LunchDesc { get; set; }
-            public decimal Price { get; set; }
             public int FirstDay { get; set; }
             public int LastDay { get; set; }
         }
@@ -209,15 +203,8 @@ namespace FentevoServer
     }
 
     /// <summary>A user as the server keeps it: with its access groups and the time of its last change.</summary>
-    public class StoredUser
+    public class StoredUser : User
     {
-        public int Id { get; set; }
-        public string FirstName { get; set; }
-        public string LastName { get; set; }
-        public List<string> Cards { get; set; } = new List<string>();
-        public bool SelfPay { get; set; }
-        public int VisitorId { get; set; }
-        public int Rights { get; set; }
         public List<int> GroupIds { get; set; } = new List<int>();
         [JsonIgnore]
         public DateTime ChangedAt { get; set; }
@@ -241,13 +228,9 @@ namespace FentevoServer
     }
 
     /// <summary>An interval of a place; the wire type has no place id.</summary>
-    public class PlaceInterval
+    public class PlaceInterval : Interval
     {
-        public int Id { get; set; }
         public int PlaceId { get; set; }
-        public string Name { get; set; }
-        public int StartMin { get; set; }
-        public int StopMin { get; set; }
 
         public Interval ToInterval()
         {
@@ -256,15 +239,9 @@ namespace FentevoServer
     }
 
     /// <summary>A diner's order of one menu; LunchStatus 1 ordered, 2 served.</summary>
-    public class StoredOrder
+    public class StoredOrder : LunchGetOrderedMenuIdData
     {
         public int UserId { get; set; }
-        public DateTime Date { get; set; }
-        public int MenuId { get; set; }
-        public int MenuGroupId { get; set; }
-        public int IntervalId { get; set; }
-        public int ScheduleId { get; set; }
-        public int LunchStatus { get; set; }
 
         public LunchGetOrderedMenuIdData ToData()
         {
