@@ -164,11 +164,8 @@ namespace FentevoServer
             public int LastDay { get; set; }
         }
 
-        private class VisitorEntry
+        private class VisitorEntry : Visitor
         {
-            public int Id { get; set; }
-            public string Firstname { get; set; }
-            public string Lastname { get; set; }
             public List<MealEntry> Meals { get; set; } = new List<MealEntry>();
         }
 
@@ -193,11 +190,8 @@ namespace FentevoServer
             public string Name { get; set; }
         }
 
-        private class RegionEntry
+        private class RegionEntry : Region
         {
-            public int Id { get; set; }
-            public int CountryId { get; set; }
-            public string Name { get; set; }
             public List<DayEntry> Holidays { get; set; } = new List<DayEntry>();
         }
     }
