@@ -130,6 +130,7 @@ namespace Fentevo.Lunch.Client.Win
 
             if (val < 0)
             {
+                DialogResult = DialogResult.Cancel;
                 this.Hide();
             }
         }

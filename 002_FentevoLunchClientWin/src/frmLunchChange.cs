@@ -125,6 +125,7 @@ namespace Fentevo.Lunch.Client.Win
             var remaining = 4 - ts.Seconds;
             if (remaining < 0)
             {
+                this.DialogResult = DialogResult.Cancel;
                 this.Hide();
             }
         }

@@ -86,6 +86,7 @@ namespace Fentevo.Lunch.Client.Win
             if (remaining < 0)
             {
                 log.LogMessage(Fentevo.FentevoLib.Logger.Message.logINFO, "frmSelectInterval_OUT - Elapsed", "");
+                base.DialogResult = DialogResult.Cancel;
                 base.Hide();
             }
         }

@@ -60,6 +60,19 @@ namespace FentevoLunch.Tests
         }
 
         [Fact]
+        public void A_dialog_hidden_by_its_timer_is_cancelled_and_enables_its_owner_again()
+        {
+            using (var owner = new Form())
+            using (var dialog = new frmSelectInterval())
+            {
+                owner.Show();
+                dialog.LoadIntervals(new System.Collections.Generic.List<Fentevo.Domain.Interval> { new Fentevo.Domain.Interval { Id = 1, Name = "Lunch" } });
+                Assert.Equal(DialogResult.Cancel, dialog.ShowDialog());
+                Assert.True(owner.Enabled);
+            }
+        }
+
+        [Fact]
         public void A_swiped_diner_is_shown_and_served_periods_are_browsed_and_a_guest_is_served()
         {
             using (var terminal = new Terminal())
