@@ -807,16 +807,20 @@ namespace Fentevo.Lunch.Client.Win
         }
 
         /// <summary>
-        /// Reloads the menus of dateShowingStart..dateShowingStop and redraws the day panels, with
-        /// the shown diner's orders highlighted.
+        /// Reloads the menus of dateShowingStart..dateShowingStop and redraws the day panels and the
+        /// period, with the shown diner's chosen interval and orders.
         /// </summary>
         private void ReloadShownLunches()
         {
             availableMenus = Repository.GetAvailableMenus(dateShowingStart.AddDays(-1), dateShowingStop);
             CreateDayPanelDatas();
             AddAvailableMenusToPanels();
+            ShowSelectedOrderingPeriod();
             if (currentUserId != 0)
+            {
+                ShowAvailableMenus(currentUserSelectedInterval);
                 HilightAllSelectedMenus(currentUserOrderedMenuIds);
+            }
         }
 
         /// <summary>
@@ -859,7 +863,6 @@ namespace Fentevo.Lunch.Client.Win
             dateShowingStart = shownDates[0];
             dateShowingStop = shownDates[shownDates.Count - 1].AddDays(1);
             ReloadShownLunches();
-            ShowSelectedOrderingPeriod();
             ExtendCurrentUserShownTimer();
         }
 
@@ -885,6 +888,9 @@ namespace Fentevo.Lunch.Client.Win
             if (visitor == null)
                 return;
 
+            if (currentUserShownTimerStarted != DateTime.MinValue)
+                CurrentUserShownTimer_OnElapsed(null);
+            currentVisitorId = visitor.Id;
             ShowUserNameCook(new LcUser() { Lastname = visitor.Lastname, Firstname = visitor.Firstname, VisitorId = visitor.Id }, false);
             previousUserId = 0;
             var menu = availableMenus.FirstOrDefault(am => am.Id == meal.MenuId);

@@ -43,6 +43,18 @@ namespace FentevoLunch.Tests
             Assert.True(condition());
         }
 
+        /// <summary>Runs the pick once the modal dialog that the next call opens is shown.</summary>
+        private static void PickLater(Action pick)
+        {
+            var timer = new System.Windows.Forms.Timer() { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                timer.Stop();
+                pick();
+            };
+            timer.Start();
+        }
+
         private static int MealsServed(int menuId)
         {
             var statuses = new System.Collections.Generic.List<LunchMealStatus>();
@@ -109,30 +121,40 @@ namespace FentevoLunch.Tests
                         WaitFor(() => statuses.Controls.Cast<Control>().Any(c => c.Text == "Menu 1: 1 / 1"));
                         WaitFor(() => MealsServed(100) == 1);
 
-                        // Next and previous period move the shown days and the period label.
+                        // The diner chooses Dinner; next and previous period move the shown days
+                        // and the period label, and keep the chosen interval's menus.
+                        var intervalForm = Get<frmSelectInterval>(form, "selectIntervalForm");
+                        PickLater(() => Click(intervalForm, "IntervalLabel_Click", Get<Panel>(intervalForm, "pnlUserIntervalOptions").Controls[1].Controls[0]));
+                        Click(form, "lblUserSelectedInterval_Click", null);
                         var period = Get<Label>(form, "lblSelectedPeriod");
+                        var firstDay = Get<Panel>(form, "pnlFirstDay");
                         string firstPeriod = period.Text;
                         Click(form, "lblNextPeriod_Click", null);
                         DateTime next = DateTime.Today.AddDays(7);
                         Assert.StartsWith(next.Day + "." + next.Month + ". - ", period.Text);
-                        Assert.Contains(Get<Panel>(form, "pnlFirstDay").Controls.Cast<Control>(), c => c.Controls.ContainsKey("lblDay" + next.ToShortDateString()));
+                        Assert.Contains(firstDay.Controls.Cast<Control>(), c => c.Controls.ContainsKey("lblDay" + next.ToShortDateString()));
+                        Assert.Contains(firstDay.Controls.Cast<Control>(), c => c.Controls.Cast<Control>().Any(l => l.Text == "Dinner"));
                         Click(form, "lblPreviousPeriod_Click", null);
                         Assert.Equal(firstPeriod, period.Text);
                         Click(form, "lblPreviousPeriod_Click", null);
                         Assert.Equal(firstPeriod, period.Text);
+
+                        // When the diner times out, the next diner sees this period again.
+                        Click(form, "lblNextPeriod_Click", null);
+                        Configuration.UserShowingTime = 1000;
+                        WaitFor(() => currentUser.Text.StartsWith("Awaiting registration"));
+                        Assert.Equal(firstPeriod, period.Text);
+                        Configuration.UserShowingTime = 60000;
+                        line.GetStream().Write(card, 0, card.Length);
+                        WaitFor(() => currentUser.Text == "Novak Ana");
                     }
 
-                    // A guest picked from the guests dialog is served as a swiped card is.
+                    // A guest picked from the guests dialog is served as a swiped card is, in place
+                    // of the diner shown.
                     var guests = Get<frmGuests>(form, "guestsForm");
-                    var pick = new System.Windows.Forms.Timer() { Interval = 200 };
-                    pick.Tick += (sender, e) =>
-                    {
-                        pick.Stop();
-                        var guest = guests.Controls[0].Controls[0].Controls[0];
-                        Click(guests, "Guestlabel_Click", guest);
-                    };
-                    pick.Start();
+                    PickLater(() => Click(guests, "Guestlabel_Click", guests.Controls[0].Controls[0].Controls[0]));
                     Click(form, "lblCookGuests_Click", null);
+                    Assert.StartsWith("Awaiting registration", currentUser.Text);
                     Assert.Equal("Kos Eva", Get<Label>(form, "lblCookUser1").Text);
                     Assert.Equal("Menu 2", Get<Label>(form, "lblCookMenuTitle1").Text);
                     WaitFor(() => MealsServed(200) == 1);
