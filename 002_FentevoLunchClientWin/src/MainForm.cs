@@ -702,6 +702,9 @@ namespace Fentevo.Lunch.Client.Win
         {
             log.LogMessage(Message.LunchClientSystemMessage, "Lunch Client closing", "");
             Repository.DisconnectCodeks();
+            // Mono's Application.Exit raises FormClosing again on every open form and has no
+            // guard against being re-entered, so this handler is unhooked before it is called.
+            FormClosing -= MainForm_FormClosing;
             Application.Exit();
         }
 

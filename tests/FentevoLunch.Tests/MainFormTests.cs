@@ -55,6 +55,27 @@ namespace FentevoLunch.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Shows the window in mode "Cook and user" with automatic login, its network card reader
+        /// pointed at the controller.
+        /// </summary>
+        private static MainForm ShowTerminal(Terminal terminal, TcpListener controller)
+        {
+            controller.Start();
+            Configuration.iniFile = Path.Combine(terminal.DataDir, "configuration.ini");
+            File.WriteAllText(Configuration.iniFile, "");
+            Configuration.LoginMode = Configuration.LoginModes.UserAndCook;
+            Configuration.AutomaticLogin = true;
+            Configuration.UserShowingTime = 60000;
+            Configuration.action = Configuration.AlternativeActions.None;
+            Configuration.cardReaderType = ControllerType.RT_NETCTRL;
+            Configuration.cardReaderHost = "127.0.0.1";
+            Configuration.cardReaderTCPPort = (ushort)((IPEndPoint)controller.LocalEndpoint).Port;
+            var form = new MainForm(new string[0]);
+            form.Show();
+            return form;
+        }
+
         private static int MealsServed(int menuId)
         {
             var statuses = new System.Collections.Generic.List<LunchMealStatus>();
@@ -85,26 +106,42 @@ namespace FentevoLunch.Tests
         }
 
         [Fact]
+        public void The_exit_code_typed_on_the_keypad_closes_the_terminal()
+        {
+            using (var terminal = new Terminal())
+            {
+                var controller = new TcpListener(IPAddress.Loopback, 0);
+                Configuration.ExitCode = "1234";
+                var form = ShowTerminal(terminal, controller);
+                try
+                {
+                    WaitFor(() => Get<Label>(form, "lblCurrentUser").Text == "Awaiting registration");
+                    PickLater(() =>
+                    {
+                        var pad = Application.OpenForms.OfType<frmExit>().Single();
+                        foreach (string button in new[] { "btnNumberOne", "btnNumberTwo", "btnNumberThree", "btnNumberFour" })
+                            Click(pad, "btnNumber_Click", Get<Button>(pad, button));
+                    });
+                    Click(form, "lblExit_Click", null);
+                    Assert.True(form.IsDisposed);
+                }
+                finally
+                {
+                    form.Dispose();
+                    controller.Stop();
+                }
+            }
+        }
+
+        [Fact]
         public void A_swiped_diner_is_shown_and_served_periods_are_browsed_and_a_guest_is_served()
         {
             using (var terminal = new Terminal())
             {
                 var controller = new TcpListener(IPAddress.Loopback, 0);
-                controller.Start();
-                Configuration.iniFile = Path.Combine(terminal.DataDir, "configuration.ini");
-                File.WriteAllText(Configuration.iniFile, "");
-                Configuration.LoginMode = Configuration.LoginModes.UserAndCook;
-                Configuration.AutomaticLogin = true;
-                Configuration.UserShowingTime = 60000;
-                Configuration.action = Configuration.AlternativeActions.None;
-                Configuration.cardReaderType = ControllerType.RT_NETCTRL;
-                Configuration.cardReaderHost = "127.0.0.1";
-                Configuration.cardReaderTCPPort = (ushort)((IPEndPoint)controller.LocalEndpoint).Port;
-
-                var form = new MainForm(new string[0]);
+                var form = ShowTerminal(terminal, controller);
                 try
                 {
-                    form.Show();
                     var currentUser = Get<Label>(form, "lblCurrentUser");
                     WaitFor(() => currentUser.Text == "Awaiting registration");
                     Assert.Equal("Guests", Get<Label>(form, "lblCookGuests").Text);
