@@ -40,7 +40,17 @@ namespace Fentevo.Lunch.Client.Win
             log.LogMessage(Fentevo.FentevoLib.Logger.Message.logINFO, "Local data cache started", "");
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new MainForm(args));
+            MainForm mainForm = new MainForm(args);
+            // Under Mono, Application.Exit called from a modal dialog (the exit pad, the login
+            // dialog's Cancel) closes every form, but the quit message goes to the disposed dialog
+            // and is lost, so Application.Run would wait for ever: the process ends instead once
+            // the main window is gone.
+            Application.Idle += (sender, e) =>
+            {
+                if (mainForm.IsDisposed)
+                    Environment.Exit(0);
+            };
+            Application.Run(mainForm);
         }
     }
 }
