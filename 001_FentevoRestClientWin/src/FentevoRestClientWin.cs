@@ -64,10 +64,7 @@ namespace Fentevo.Rest.Client.Win
                 var status = new RestResponseStatus();
                 result = ExecuteXML<UsersServiceResponse>("/access/users/get", requestData, ref status);
 
-                // This dereferences the response, so a null result from ExecuteXML would throw a
-                // NullReferenceException here, which the ApplicationException handler below does
-                // not catch.
-                logger.LogMessage(Message.I1004_REST_CLIENT, "Got response", "Status=" + result.Status.ToString() + " Message=" + result.Message, "GetUsers");
+                logger.LogMessage(Message.I1004_REST_CLIENT, "Got response", "Status=" + result?.Status.ToString() + " Message=" + result?.Message, "GetUsers");
             }
             catch (ApplicationException ex)
             {
@@ -101,7 +98,7 @@ namespace Fentevo.Rest.Client.Win
                 };
                 result = ExecuteXML<UsersServiceResponse>("/access/users/get", requestData, ref status);
 
-                logger.LogMessage(Message.I1004_REST_CLIENT, "Got response", "Status=" + result.Status.ToString() + " Message=" + result.Message, "GetUsers");
+                logger.LogMessage(Message.I1004_REST_CLIENT, "Got response", "Status=" + result?.Status.ToString() + " Message=" + result?.Message, "GetUsers");
             }
             catch (ApplicationException ex)
             {
@@ -121,7 +118,7 @@ namespace Fentevo.Rest.Client.Win
                 var status = new RestResponseStatus();
                 result = ExecuteXML<UsersServiceResponse>("/access/users/add", request, ref status);
             
-                logger.LogMessage(Message.I1004_REST_CLIENT, "Got response", "Status=" + result.Status.ToString() + " Message=" + result.Message, "AddUser");
+                logger.LogMessage(Message.I1004_REST_CLIENT, "Got response", "Status=" + result?.Status.ToString() + " Message=" + result?.Message, "AddUser");
             }
             catch (ApplicationException ex)
             {
@@ -154,7 +151,7 @@ namespace Fentevo.Rest.Client.Win
                 var status = new RestResponseStatus();
                 result = ExecuteXML<UsersServiceResponse>("/access/users/update", requestData, ref status);
 
-                logger.LogMessage(Message.I1006_REST_CLIENT, "Got response", "Status=" + result.Status.ToString() + " Message=" + result.Message, "UpdateUser", null, 6);
+                logger.LogMessage(Message.I1006_REST_CLIENT, "Got response", "Status=" + result?.Status.ToString() + " Message=" + result?.Message, "UpdateUser", null, 6);
             }
             catch (ApplicationException ex)
             {
@@ -184,7 +181,7 @@ namespace Fentevo.Rest.Client.Win
                 var status = new RestResponseStatus();
                 result = ExecuteXML<UsersServiceResponse>(url, requestData, ref status);
 
-                logger.LogMessage(Message.I1004_REST_CLIENT, "Got response", "Status=" + result.Status.ToString() + " Message=" + result.Message, "DeleteUser");
+                logger.LogMessage(Message.I1004_REST_CLIENT, "Got response", "Status=" + result?.Status.ToString() + " Message=" + result?.Message, "DeleteUser");
             }
             catch (ApplicationException ex)
             {
@@ -204,9 +201,7 @@ namespace Fentevo.Rest.Client.Win
                 // The payload is an empty string rather than a request object, so nothing filters
                 // the groups returned.
                 var accessResponse = ExecuteXML<AccessServiceResponse>("/access/access/readgroups", "", ref serviceStatus);
-                // Status is read before the null-conditional below, so a null response throws here
-                // and the later "?." never sees it.
-                logger.LogMessage(Message.I1004_REST_CLIENT, "Got response", "Status=" + accessResponse.Status.ToString() + " Message=" + accessResponse.Message, "GetAccessGroups");
+                logger.LogMessage(Message.I1004_REST_CLIENT, "Got response", "Status=" + accessResponse?.Status.ToString() + " Message=" + accessResponse?.Message, "GetAccessGroups");
 
                 result = accessResponse?.AccessGroups;
             }
@@ -228,7 +223,7 @@ namespace Fentevo.Rest.Client.Win
                 var status = new RestResponseStatus();
                 result = ExecuteXML<MonitorServiceResponse>("/access/monitor/sendtables", new MonitorServiceRequest(), ref status);
 
-                logger.LogMessage(Message.I1004_REST_CLIENT, "Got response", "Status=" + result.Status.ToString() + " Message=" + result.Message, "SendTables");
+                logger.LogMessage(Message.I1004_REST_CLIENT, "Got response", "Status=" + result?.Status.ToString() + " Message=" + result?.Message, "SendTables");
             }
             catch (Exception ex)
             {
