@@ -376,13 +376,15 @@ namespace FentevoServer
             return response;
         }
 
-        /// <summary>The seven days from startDate and the holidays among them, as yyyy-MM-dd.</summary>
+        /// <summary>The days of the seven from startDate on which the place offers a menu, and the holidays among them, as yyyy-MM-dd.</summary>
         private ServiceResponse GetLunchDates(LunchDaysRequest request)
         {
             var response = new LunchDaysResponse();
             for (int i = 0; i < 7; i++)
             {
                 DateTime day = request.startDate.Date.AddDays(i);
+                if (!data.Menus.Any(m => m.Date == day && PlaceOf(m.IntervalId) == request.PlaceId))
+                    continue;
                 response.StringDates.Add(DayText(day));
                 if (data.Holidays.Contains(day))
                     response.HolidayDates.Add(DayText(day));

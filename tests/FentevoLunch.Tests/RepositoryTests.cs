@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using Fentevo.Domain.Lunch;
 using Fentevo.Lunch.Client.DomainCache;
 using Fentevo.Lunch.Client.Win.AppLogic;
@@ -27,9 +29,9 @@ namespace FentevoLunch.Tests
         }
 
         [Fact]
-        public void Shown_dates_come_with_the_holidays_and_the_place_settings()
+        public async Task Shown_dates_come_with_the_holidays_and_the_place_settings()
         {
-            using (new Terminal())
+            using (var terminal = new Terminal())
             {
                 Repository.ConnectCodeks();
                 Repository.GetLocationSettings();
@@ -43,6 +45,40 @@ namespace FentevoLunch.Tests
                 Assert.Equal(DateTime.Today.AddDays(7), stop);
                 Assert.Contains(DateTime.Today.AddDays(3), Configuration.Holidays);
                 Assert.Equal(DateTime.Today, Configuration.blockDays);
+
+                // More blocked days than the place has lunch days (menus run to day 20) block
+                // every one of them.
+                terminal.Data.Settings.Single(s => s.Key == "1-NumberOfBlockedDays").Value = "30";
+                Repository.GetLocationSettings();
+                var blocked = Task.Run(() => Repository.GetShownDates(DateTime.Today, 1, ref stop));
+                Assert.Same(blocked, await Task.WhenAny(blocked, Task.Delay(10000)));
+                Assert.Equal(dates, await blocked);
+                Assert.True(Configuration.blockDays > DateTime.Today.AddDays(20));
+            }
+        }
+
+        [Fact]
+        public void The_configuration_file_is_read_without_its_optional_keys()
+        {
+            string folder = Configuration.LunchInstanceFolder;
+            Configuration.LunchInstanceFolder = "lunch-test-" + Guid.NewGuid().ToString("N");
+            string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Fentevo", Configuration.LunchInstanceFolder);
+            Directory.CreateDirectory(dir);
+            try
+            {
+                File.WriteAllText(Path.Combine(dir, "configuration.ini"), "[Settings]\nhost = http://localhost\nport = 9090\nusername = admin\npassword = "
+                    + Repository.EncryptAndSetPassword("s3cret!") + "\n[Preferances]\nPlaceID = 1\nPlaceName = Main kitchen\nLoginMode = 2\n");
+
+                Configuration.Configure(new string[0]);
+
+                Assert.Equal("s3cret!", Configuration.codeksPass);
+                Assert.Equal(1, Configuration.PlaceId);
+                Assert.False(Configuration.AutomaticLogin);
+            }
+            finally
+            {
+                Configuration.LunchInstanceFolder = folder;
+                Directory.Delete(dir, true);
             }
         }
 

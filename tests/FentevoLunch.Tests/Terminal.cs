@@ -21,6 +21,8 @@ namespace FentevoLunch.Tests
     {
         public readonly int Port = FreePort();
         public readonly string DataDir = Path.Combine(Path.GetTempPath(), "lunch-test-" + Guid.NewGuid().ToString("N"));
+        /// <summary>The server's data, kept across a restart; a test may change it.</summary>
+        public readonly StandInData Data = StandInData.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample-data.json"));
         private StandInServer server;
 
         public Terminal()
@@ -38,7 +40,7 @@ namespace FentevoLunch.Tests
 
         public void StartServer()
         {
-            server = new StandInServer(StandInData.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample-data.json")), "admin", "secret");
+            server = new StandInServer(Data, "admin", "secret");
             server.Start(Port);
         }
 

@@ -119,15 +119,15 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                     // Plain string keys are assigned as read, so a missing key replaces the
                     // default with whatever GetValue returns for it.
                     codeksHost = clientIni.Sections["Settings"].GetValue("host");
-                    // A failed parse leaves the port at 0, not the 9090 default, because TryParse
-                    // always overwrites its out argument.
-                    Int32.TryParse(clientIni.Sections["Settings"].GetValue("port"), out codeksPort);
+                    // TryParse writes 0 on failure, so the default 9090 is restored explicitly.
+                    if (!Int32.TryParse(clientIni.Sections["Settings"].GetValue("port"), out codeksPort))
+                        codeksPort = 9090;
                     codeksUser = clientIni.Sections["Settings"].GetValue("username");
 
                     cardReaderPort = clientIni.Sections["Settings"].GetValue("readerPort");
-                    // Same as the port: a missing or bad value sets the showing time to 0, not
-                    // 5000.
-                    Int32.TryParse(clientIni.Sections["Settings"].GetValue("userShowingTime"), out UserShowingTime);
+                    // Same as the port: a missing or bad value restores the default 5000.
+                    if (!Int32.TryParse(clientIni.Sections["Settings"].GetValue("userShowingTime"), out UserShowingTime))
+                        UserShowingTime = 5000;
                     ExitCode = clientIni.Sections["Settings"].GetValue("ExitCode");
                     cardReaderHost = clientIni.Sections["Settings"].GetValue("readerTCPHost");
                     // On failure TryParse leaves 0, so the default 1001 is restored explicitly;
@@ -181,15 +181,13 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                     {
                         Int32.TryParse(clientIni.Sections["Preferances"].GetValue("PlaceID"), out PlaceId);
                         PlaceName = (clientIni.Sections["Preferances"].GetValue("PlaceName"));
-                        // Seeding lm with the current mode has no effect on failure, since
-                        // TryParse writes 0 there, which is LoginModes.User. Any integer is cast
-                        // without a range check.
+                        // A missing, bad or undefined value keeps the current mode.
                         int lm = (int)LoginMode;
-                        Int32.TryParse(clientIni.Sections["Preferances"].GetValue("LoginMode"), out lm);
+                        if (!Int32.TryParse(clientIni.Sections["Preferances"].GetValue("LoginMode"), out lm) || !Enum.IsDefined(typeof(LoginModes), lm))
+                            lm = (int)LoginMode;
                         LoginMode = ((LoginModes)lm);
-                        // Unlike ForSmallerScreen, there is no null guard here, so a Preferances
-                        // section without an AutomaticLogin key throws.
-                        AutomaticLogin = (clientIni.Sections["Preferances"].GetValue("AutomaticLogin").Equals("True", StringComparison.OrdinalIgnoreCase));
+                        // As with ForSmallerScreen, a missing AutomaticLogin key means false.
+                        AutomaticLogin = (clientIni.Sections["Preferances"].GetValue("AutomaticLogin")?.Equals("True", StringComparison.OrdinalIgnoreCase) ?? false);
                     }
                     // The password is stored encrypted in the file and held decrypted in memory
                     // after this.

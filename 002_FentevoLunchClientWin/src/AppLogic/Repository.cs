@@ -81,7 +81,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
             {
                 log.LogMessage(Message.M1002_EventException, "Reconnect to codeks failed ", "");
 
-                return true;
+                return false;
             
             }
             else
@@ -753,7 +753,12 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
 
                         while ((Configuration.numberOfBlockedkDays >= dateList.Count))
                         {
+                            int count = dateList.Count;
                             LoadAdditionalDates(dateList[dateList.Count - 1], placeId, ref dateList);
+                            // With no further lunch days the blocked days run past the last one,
+                            // so the day after it stands in for them.
+                            if (dateList.Count == count)
+                                dateList.Add(dateList[count - 1].AddDays(1));
                         }
 
                         if (Configuration.ShowCurrentDay)
