@@ -769,6 +769,9 @@ namespace Fentevo.Lunch.Client.Win
                     while (backgroundOrderMenu.IsBusy && (DateTime.Now < timerDT))
                     {
                         log.LogMessage(Logger.Message.TASK_BUSY, "backgroundOrderMenu task busy - waiting", "", "GetCards", null, 3);
+                        // The earlier order's completion is posted to this thread and frees the
+                        // worker only when it runs.
+                        Application.DoEvents();
                         Thread.Sleep(100);
                     }
 

@@ -666,7 +666,7 @@ public partial class MainForm : Form
         lunchData.MenuId = changedMenuId;
         lunchData.UserId = UserId;
         lunchData.TimeServed = DateTime.Now;
-        lunchData.IntervalId = currentIntervalId;
+        lunchData.IntervalId = changedLunchInterval;
         lunchData.PlaceId = Configuration.PlaceId;
         lunchData.CacheId = 0;
         // The change is only written to the local cache with CacheId 0. The minute tick sends
@@ -693,7 +693,8 @@ public partial class MainForm : Form
         var data = servedMenuDatas.FirstOrDefault(smd => smd.GetOwner().Name == pnl.Name);
         if ((data != null) && (data.userId > 0))
         {
-            int selectedMenuId = ChangeUserServedMeal(data.userId);
+            int curId = data.userId;
+            int selectedMenuId = ChangeUserServedMeal(curId);
             if (selectedMenuId > 0)
             {
                 Fentevo.Domain.Lunch.LunchMenu selected = availableMenus.FirstOrDefault(am => am.Id == selectedMenuId);
@@ -722,7 +723,7 @@ public partial class MainForm : Form
                         }
                     }
                 }
-                log.LogMessage((LogMessagesEnum)MessageLog.InfoTravelLogging + 4, "Changed user with Id: " + data.userId.ToString() + " served lunch to LunchMenuId: " + selectedMenuId.ToString());
+                log.LogMessage((LogMessagesEnum)MessageLog.InfoTravelLogging + 4, "Changed user with Id: " + curId.ToString() + " served lunch to LunchMenuId: " + selectedMenuId.ToString());
             }
         }
         log.LogMessage((LogMessagesEnum)MessageLog.InfoTravelLogging + 4, "pnlCookUser_Click OUT");

@@ -456,9 +456,10 @@ namespace Fentevo.Lunch.Client.Win
                 dateShowingStart = dateShowingStart.AddDays(1);
             }
             shownDates = Repository.GetShownDates(dateShowingStart, PlaceId, ref dateShowingStop);
-            if (ForSmallerScreen)
+            if (ForSmallerScreen && shownDates?.Count > 4)
             {
-                // Small screens keep only the first four shown dates. The stop date becomes the
+                // Small screens keep only the first four shown dates; with four or fewer, the
+                // repository's stop date already fits them. The stop date becomes the
                 // day after the fourth one, so the menu query still ends one day past the last
                 // visible day (for example Mon to Thu gives a stop of Fri).
                 shownDates = shownDates.GetRange(0, 4);

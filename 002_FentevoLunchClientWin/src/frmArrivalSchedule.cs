@@ -34,7 +34,9 @@ namespace Fentevo.Lunch.Client.Win
             // list divides by zero.
             var height = ((pnlArrivalSchedules.Height - ((count - 1) * Configuration.panelPadding)) / count);
             var locationTop = 0;
-            // Clears earlier buttons so a repeated load does not stack a second set.
+            // Disposes and clears earlier buttons so a repeated load does not stack a second set.
+            foreach (Control old in this.pnlArrivalSchedules.Controls.Cast<Control>().ToList())
+                old.Dispose();
             this.pnlArrivalSchedules.Controls.Clear();
             foreach (var schedule in schedules)
             {

@@ -88,11 +88,13 @@ namespace Fentevo.Lunch.Client.Win
         {
             TimeSpan timeFromLastKeyboardClick = DateTime.Now - CookOptionsFormClose;
 
-            // Closes once 5 whole seconds have passed since load. At 5 s elapsed, val is -1.
-            int val = 4 - timeFromLastKeyboardClick.Seconds;
+            // Closes once 5 whole seconds have passed since load, and stops. At 5 s elapsed, val
+            // is -1.
+            int val = 4 - (int)timeFromLastKeyboardClick.TotalSeconds;
 
             if (val < 0)
             {
+                tmrCookOptions.Stop();
                 Close();
             }
         }

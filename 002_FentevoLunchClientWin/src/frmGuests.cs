@@ -57,6 +57,8 @@ namespace Fentevo.Lunch.Client.Win
 
             int top = 0;
 
+            foreach (Control old in pnlGuests.Controls.Cast<Control>().ToList())
+                old.Dispose();
             pnlGuests.Controls.Clear();
 
             foreach (var meal in visitorMeals)
@@ -125,11 +127,12 @@ namespace Fentevo.Lunch.Client.Win
         {
             TimeSpan timeFromLastKeyboardClick = DateTime.Now - GuestFormClose;
 
-            // Hides once 5 whole seconds have passed since load.
-            int val = 4 - timeFromLastKeyboardClick.Seconds;
+            // Hides once 5 whole seconds have passed since load, and stops until the next load.
+            int val = 4 - (int)timeFromLastKeyboardClick.TotalSeconds;
 
             if (val < 0)
             {
+                tmrGuest.Stop();
                 DialogResult = DialogResult.Cancel;
                 this.Hide();
             }

@@ -42,6 +42,8 @@ namespace Fentevo.Lunch.Client.Win
                 menus = menus.OrderBy(mns => mns.Title).ToList();
             }
             
+            foreach (Control old in pnlLunchMenus.Controls.Cast<Control>().ToList())
+                old.Dispose();
             pnlLunchMenus.Controls.Clear();
             foreach (var menu in menus)
             {
@@ -120,11 +122,12 @@ namespace Fentevo.Lunch.Client.Win
         {
             TimeSpan ts = DateTime.Now - LunchChangeFormClose;
 
-            // TimeSpan.Seconds is only the seconds component (0-59), not the total, so the pop-up
-            // hides once that component passes 4, i.e. about five seconds after loading.
-            var remaining = 4 - ts.Seconds;
+            // The pop-up hides once more than 4 whole seconds have passed since loading, i.e.
+            // about five seconds, and the timer stops until the next load.
+            var remaining = 4 - (int)ts.TotalSeconds;
             if (remaining < 0)
             {
+                this.tmpLunchSelectionChange.Stop();
                 this.DialogResult = DialogResult.Cancel;
                 this.Hide();
             }

@@ -32,8 +32,10 @@ namespace Fentevo.Lunch.Client.Win
             int num = this.intervals.Count;
             int num2 = (this.pnlUserIntervalOptions.Height - (num - 1) * Configuration.panelPadding) / num;
             int num3 = 0;
-            // Options from any earlier load are removed first, so reopening the form never stacks
-            // old buttons.
+            // Options from any earlier load are disposed and removed first, so reopening the form
+            // never stacks old buttons.
+            foreach (Control old in this.pnlUserIntervalOptions.Controls.Cast<Control>().ToList())
+                old.Dispose();
             this.pnlUserIntervalOptions.Controls.Clear();
             foreach (Interval current in this.intervals)
             {
@@ -77,14 +79,15 @@ namespace Fentevo.Lunch.Client.Win
 
         /// <summary>
         /// Runs every 1000 ms, as set in the designer. It counts from the time the form loaded and
-        /// hides the form once more than 4 seconds have passed.
+        /// hides the form once more than 4 seconds have passed, then stops until the next load.
         /// </summary>
         private void tmrSelectInterval_Tick(object sender, EventArgs e)
         {
             TimeSpan timeSpan = DateTime.Now - this.SelectIntervalFormClose;
-            int remaining = 4 - timeSpan.Seconds;
+            int remaining = 4 - (int)timeSpan.TotalSeconds;
             if (remaining < 0)
             {
+                this.tmrSelectInterval.Stop();
                 log.LogMessage(Fentevo.FentevoLib.Logger.Message.logINFO, "frmSelectInterval_OUT - Elapsed", "");
                 base.DialogResult = DialogResult.Cancel;
                 base.Hide();

@@ -102,6 +102,7 @@ namespace FentevoLunch.Tests
                 dialog.LoadIntervals(new System.Collections.Generic.List<Fentevo.Domain.Interval> { new Fentevo.Domain.Interval { Id = 1, Name = "Lunch" } });
                 Assert.Equal(DialogResult.Cancel, dialog.ShowDialog());
                 Assert.True(owner.Enabled);
+                Assert.False(Get<System.Windows.Forms.Timer>(dialog, "tmrSelectInterval").Enabled);
             }
         }
 
@@ -134,6 +135,79 @@ namespace FentevoLunch.Tests
         }
 
         [Fact]
+        public void A_small_screen_shows_the_place_with_fewer_than_four_lunch_days()
+        {
+            using (var terminal = new Terminal())
+            {
+                terminal.Data.Menus.RemoveAll(m => m.Date > DateTime.Today.AddDays(2));
+                var controller = new TcpListener(IPAddress.Loopback, 0);
+                Configuration.ForSmallerScreen = true;
+                var form = ShowTerminal(terminal, controller);
+                try
+                {
+                    WaitFor(() => Get<Label>(form, "lblCurrentUser").Text == "Awaiting registration");
+                    DateTime last = DateTime.Today.AddDays(2);
+                    Assert.Contains(Get<Panel>(form, "pnlThirdDay").Controls.Cast<Control>(), c => c.Controls.ContainsKey("lblDay" + last.ToShortDateString()));
+                }
+                finally
+                {
+                    Configuration.ForSmallerScreen = false;
+                    form.Dispose();
+                    controller.Stop();
+                }
+            }
+        }
+
+        [Fact]
+        public void Outside_the_intervals_the_cook_changes_a_served_meal_in_the_interval_picked()
+        {
+            using (var terminal = new Terminal())
+            {
+                // Both intervals start an hour or more from now.
+                int now = (int)DateTime.Now.TimeOfDay.TotalMinutes;
+                terminal.Data.Intervals.ForEach(i => { i.StartMin = now + 60 * i.Id; i.StopMin = now + 60 * i.Id + 30; });
+                var controller = new TcpListener(IPAddress.Loopback, 0);
+                var form = ShowTerminal(terminal, controller);
+                try
+                {
+                    WaitFor(() => Get<Label>(form, "lblCurrentUser").Text == "Awaiting registration");
+                    using (var line = controller.AcceptTcpClient())
+                    {
+                        byte[] card = Encoding.ASCII.GetBytes("1001\n");
+                        line.GetStream().Write(card, 0, card.Length);
+                        WaitFor(() => Get<Label>(form, "lblCookUser1").Text.StartsWith("Novak Ana"));
+                    }
+
+                    // Change served lunch, then the interval Lunch, then its menu "Menu 2".
+                    PickLater(() =>
+                    {
+                        var options = Application.OpenForms.OfType<frmCookOptions>().Single(f => f.Visible);
+                        PickLater(() =>
+                        {
+                            var intervalForm = Get<frmSelectInterval>(form, "selectIntervalForm");
+                            PickLater(() =>
+                            {
+                                var change = Application.OpenForms.OfType<frmLunchChange>().Single(f => f.Visible);
+                                Click(change, "LunchMenu_Click", Get<Panel>(change, "pnlLunchMenus").Controls[1].Controls[0]);
+                            });
+                            Click(intervalForm, "IntervalLabel_Click", Get<Panel>(intervalForm, "pnlUserIntervalOptions").Controls[0].Controls[0]);
+                        });
+                        Click(options, "CookOption_Click", Get<Panel>(options, "pnlCookOptions").Controls[0].Controls[0]);
+                    });
+                    Click(form, "pnlCookUser1_Click", null);
+
+                    Assert.Equal("Menu 2", Get<Label>(form, "lblCookMenuTitle1").Text);
+                    Assert.Contains(Repository.GetUncommitedLunches().Concat(terminal.Data.ServedLunches), l => l.MenuId == 200 && l.IntervalId == 1);
+                }
+                finally
+                {
+                    form.Dispose();
+                    controller.Stop();
+                }
+            }
+        }
+
+        [Fact]
         public void A_swiped_diner_is_shown_and_served_periods_are_browsed_and_a_guest_is_served()
         {
             using (var terminal = new Terminal())
@@ -146,6 +220,8 @@ namespace FentevoLunch.Tests
                     WaitFor(() => currentUser.Text == "Awaiting registration");
                     Assert.Equal("Guests", Get<Label>(form, "lblCookGuests").Text);
                     Assert.Equal("Lunch", Get<Label>(form, "lblCookCurrentInterval").Text);
+                    // Tomorrow's order of the second menu of the vegetarian group, for 12:30.
+                    Repository.SaveOrderedMenu(1, DateTime.Today.AddDays(1), 401, 2);
 
                     // A swipe shows the diner on both halves with today's order, and serves it.
                     using (var line = controller.AcceptTcpClient())
@@ -154,6 +230,8 @@ namespace FentevoLunch.Tests
                         line.GetStream().Write(card, 0, card.Length);
                         WaitFor(() => currentUser.Text == "Novak Ana" && Get<Label>(form, "lblCookMenuTitle1").Text == "Menu 1");
                         Assert.StartsWith("Novak Ana", Get<Label>(form, "lblCookUser1").Text);
+                        var groupPanel = Get<Panel>(form, "pnlSecondDay").Controls.Cast<Control>().Single(c => c.Tag as string == "1;401");
+                        WaitFor(() => groupPanel.Controls[1].Controls[0].Text == "12:30");
                         var statuses = Get<Panel>(form, "pnlLunchMealStatuses");
                         WaitFor(() => statuses.Controls.Cast<Control>().Any(c => c.Text == "Menu 1: 1 / 1"));
                         WaitFor(() => MealsServed(100) == 1);
@@ -163,6 +241,10 @@ namespace FentevoLunch.Tests
                         var intervalForm = Get<frmSelectInterval>(form, "selectIntervalForm");
                         PickLater(() => Click(intervalForm, "IntervalLabel_Click", Get<Panel>(intervalForm, "pnlUserIntervalOptions").Controls[1].Controls[0]));
                         Click(form, "lblUserSelectedInterval_Click", null);
+                        // Two Dinner orders tapped one right after the other are both placed.
+                        foreach (string day in new[] { "pnlSecondDay", "pnlThirdDay" })
+                            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Get<Panel>(form, day).Controls[1].Controls[0], new object[] { EventArgs.Empty });
+                        WaitFor(() => Repository.GetOrderedMenuIds(1, DateTime.Today, DateTime.Today.AddDays(7), 0).OrderedMenuIds.Count(o => o.MenuId == 501 || o.MenuId == 502) == 2);
                         var period = Get<Label>(form, "lblSelectedPeriod");
                         var firstDay = Get<Panel>(form, "pnlFirstDay");
                         string firstPeriod = period.Text;

@@ -46,6 +46,8 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
             ownerPanel = panel;
             int currentTop = 0;
             int menuCount = AvailableMenus.Count;
+            foreach (Control old in panel.Controls.Cast<Control>().ToList())
+                old.Dispose();
             panel.Controls.Clear();
             menuPanels = new List<Panel>();
             scheduleArrivalLabels = new List<Label>();
@@ -380,9 +382,9 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
 
                 if (Configuration.RequireArrivalSchedule == true)
                 {
-                    // Arrival labels are tagged with the Id of the menu that created the panel.
-                    // For a group, this is the first member's Id only.
-                    Label lblSchedule = scheduleArrivalLabels.Find(lb => (int)lb.Tag == omd.MenuId);
+                    // The arrival label sits in the matched panel, so a group's label is found
+                    // whichever member was ordered.
+                    Label lblSchedule = scheduleArrivalLabels.Find(lb => lb.Parent.Parent == menuPanel);
                     if (lblSchedule != null)
                     {
                        LunchSchedule schedule= this.Schedules.FirstOrDefault(schedule => schedule.Id == omd.ScheduleId);
