@@ -230,6 +230,8 @@ namespace FentevoLunch.Tests
                         line.GetStream().Write(card, 0, card.Length);
                         WaitFor(() => currentUser.Text == "Novak Ana" && Get<Label>(form, "lblCookMenuTitle1").Text == "Menu 1");
                         Assert.StartsWith("Novak Ana", Get<Label>(form, "lblCookUser1").Text);
+                        // The highlight follows the shown order on the worker's thread.
+                        WaitFor(() => Get<Panel>(form, "pnlSecondDay").Controls.Cast<Control>().Any(c => c.Tag as string == "1;401"));
                         var groupPanel = Get<Panel>(form, "pnlSecondDay").Controls.Cast<Control>().Single(c => c.Tag as string == "1;401");
                         WaitFor(() => groupPanel.Controls[1].Controls[0].Text == "12:30");
                         var statuses = Get<Panel>(form, "pnlLunchMealStatuses");
