@@ -51,7 +51,7 @@ namespace Fentevo.Lunch.Client.Win
                 lblArrivalSchedule.Text = schedule.toTimeString();
                 lblArrivalSchedule.Tag = schedule.Id;
                 lblArrivalSchedule.Dock = System.Windows.Forms.DockStyle.Fill;
-                lblArrivalSchedule.Font = new Font(lblArrivalSchedule.Font.FontFamily, (float)Configuration.menuOptionFont);
+                lblArrivalSchedule.Font = new Font(lblArrivalSchedule.Font.FontFamily, Configuration.menuOptionFont);
                 lblArrivalSchedule.BackColor = Color.FromArgb(40, 40, 40);
                 lblArrivalSchedule.ForeColor = Color.White;
                 lblArrivalSchedule.TextAlign = ContentAlignment.MiddleCenter;

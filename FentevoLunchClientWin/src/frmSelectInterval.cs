@@ -49,7 +49,7 @@ namespace Fentevo.Lunch.Client.Win
                 // The interval id travels in Tag, and the click handler reads it back from there.
                 label.Tag = current.Id;
                 label.Dock = DockStyle.Fill;
-                label.Font = new Font(label.Font.FontFamily, (float)Configuration.menuOptionFont);
+                label.Font = new Font(label.Font.FontFamily, Configuration.menuOptionFont);
                 label.BackColor = Color.FromArgb(40, 40, 40);
                 label.ForeColor = Color.White;
                 label.TextAlign = ContentAlignment.MiddleCenter;

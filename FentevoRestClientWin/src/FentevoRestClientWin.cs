@@ -48,7 +48,7 @@ namespace Fentevo.Rest.Client.Win
         {
             // Stays null when the post throws an ApplicationException, so callers must check for
             // null rather than expect an empty response.
-            var result = (UsersServiceResponse)null;
+            UsersServiceResponse result = null;
 
             try
             {
@@ -79,7 +79,7 @@ namespace Fentevo.Rest.Client.Win
             // listing look alike in the log.
             logger.LogMessage(Message.I1005_REST_CLIENT, "IN", "", "GetUsers");
 
-            var result = (UsersServiceResponse)null;
+            UsersServiceResponse result = null;
 
             try
             {
@@ -111,7 +111,7 @@ namespace Fentevo.Rest.Client.Win
         {
             logger.LogMessage(Message.I1006_REST_CLIENT, "IN", "", "AddUser");
 
-            var result = (UsersServiceResponse)null;
+            UsersServiceResponse result = null;
 
             try
             {
@@ -137,7 +137,7 @@ namespace Fentevo.Rest.Client.Win
             // to the caller instead of returning null.
             logger.LogMessage(Message.I1006_REST_CLIENT, $"IN User {user.LastAndFirstName}, revisonId {revisionId}, groups {String.Join(", ",groupIds)}", "", "UpdateUser", null, 6);
 
-            var result = (UsersServiceResponse)null;
+            UsersServiceResponse result = null;
 
             try
             {
@@ -169,7 +169,7 @@ namespace Fentevo.Rest.Client.Win
             logger.LogMessage(Message.I1006_REST_CLIENT, "IN", "", "DeleteUser");
 
             string url = "/access/users/delete";
-            var result = (UsersServiceResponse)null;
+            UsersServiceResponse result = null;
 
             try
             {
@@ -193,7 +193,7 @@ namespace Fentevo.Rest.Client.Win
         {
             logger.LogMessage(Message.I1005_REST_CLIENT, "IN", "", "GetAccessGroups");
 
-            var result = (List<Domain.AccessesCollection>)null;
+            List<Domain.AccessesCollection> result = null;
 
             try
             {
@@ -216,7 +216,7 @@ namespace Fentevo.Rest.Client.Win
         {
             logger.LogMessage(Message.I1005_REST_CLIENT, "IN", "", "SendTables");
 
-            var result = (MonitorServiceResponse)null;
+            MonitorServiceResponse result = null;
 
             try
             {
@@ -241,7 +241,7 @@ namespace Fentevo.Rest.Client.Win
         {
             logger.LogMessage(Message.I1005_REST_CLIENT, "IN", "", "GetCountries");
 
-            var countriesResponse = (CountriesResponse)null;
+            CountriesResponse countriesResponse = null;
 
             try
             {
@@ -262,7 +262,7 @@ namespace Fentevo.Rest.Client.Win
         {
             logger.LogMessage(Message.I1005_REST_CLIENT, "IN", "", "GetRegions");
 
-            var result = (RegionsResponse)null;
+            RegionsResponse result = null;
 
             try
             {

@@ -108,7 +108,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
             try
             {
                 Fentevo.Rest.Services.Apps.Lunch.LunchUsersResponse usersResp =
-                (Fentevo.Rest.Services.Apps.Lunch.LunchUsersResponse)codeksClient.ExecuteXML<Fentevo.Rest.Services.Apps.Lunch.LunchUsersResponse>("/apps/lunch/getlunchusers", "", ref serviceStatus, Configuration.restCallLongTimeout);
+                codeksClient.ExecuteXML<Fentevo.Rest.Services.Apps.Lunch.LunchUsersResponse>("/apps/lunch/getlunchusers", "", ref serviceStatus, Configuration.restCallLongTimeout);
                 if (usersResp != null)
                 {
                     if (usersResp.Users.Count > 0)
@@ -137,7 +137,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                 Fentevo.Rest.Services.Apps.Lunch.LunchDaysRequest request = new Fentevo.Rest.Services.Apps.Lunch.LunchDaysRequest();
                 request.startDate = changesAfter;
                 Fentevo.Rest.Services.Apps.Lunch.LunchUsersResponse usersResp =
-                (Fentevo.Rest.Services.Apps.Lunch.LunchUsersResponse)codeksClient.ExecuteXML<Fentevo.Rest.Services.Apps.Lunch.LunchUsersResponse>("/apps/lunch/getlunchuserchanges", request, ref serviceStatus);
+                codeksClient.ExecuteXML<Fentevo.Rest.Services.Apps.Lunch.LunchUsersResponse>("/apps/lunch/getlunchuserchanges", request, ref serviceStatus);
                 if (usersResp != null)
                 {
                     if (usersResp.Users.Count > 0)
@@ -175,7 +175,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                     RestResponseStatus serviceStatus;
                     serviceStatus = new RestResponseStatus();
 
-                    var response = (LunchGetOrderedMenuIdsResponse)codeksClient.ExecuteXML<LunchGetOrderedMenuIdsResponse>("/apps/lunch/getorderedmenuids", menuRequest, ref serviceStatus);
+                    var response = codeksClient.ExecuteXML<LunchGetOrderedMenuIdsResponse>("/apps/lunch/getorderedmenuids", menuRequest, ref serviceStatus);
 
                     return response;
 
@@ -205,7 +205,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                     menuesRequest.DateTo = dateTo;
                     menuesRequest.PlaceId = Configuration.PlaceId;
                     var serviceStatus = new Fentevo.Rest.Shared.RestResponseStatus();
-                    LunchGetMenuesResponse menues = (LunchGetMenuesResponse)codeksClient.ExecuteXML<LunchGetMenuesResponse>("/apps/lunch/getmenues", menuesRequest, ref serviceStatus);
+                    LunchGetMenuesResponse menues = codeksClient.ExecuteXML<LunchGetMenuesResponse>("/apps/lunch/getmenues", menuesRequest, ref serviceStatus);
                     return menues.Menus;
                 }
                 catch (Exception e)
@@ -241,7 +241,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                     menuOrderRequest.PlaceId = Configuration.PlaceId;
 
                     var serviceStatus = new Fentevo.Rest.Shared.RestResponseStatus();
-                    var response = (LunchGetOrderedMenuIdsResponse)codeksClient.ExecuteXML<LunchGetOrderedMenuIdsResponse>("/apps/lunch/ordermenu", menuOrderRequest, ref serviceStatus);
+                    var response = codeksClient.ExecuteXML<LunchGetOrderedMenuIdsResponse>("/apps/lunch/ordermenu", menuOrderRequest, ref serviceStatus);
 
                     return response;
 
@@ -345,7 +345,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                     LunchMenuServedRequest menuRequest = new LunchMenuServedRequest();
                     menuRequest.ServedLunches.Add(lunchData);
                     var serviceStatus = new Fentevo.Rest.Shared.RestResponseStatus();
-                    LunchMenuServedResponse response = (LunchMenuServedResponse)codeksClient.ExecuteXML<LunchMenuServedResponse>("/apps/lunch/saveservedlunch", menuRequest, ref serviceStatus);
+                    LunchMenuServedResponse response = codeksClient.ExecuteXML<LunchMenuServedResponse>("/apps/lunch/saveservedlunch", menuRequest, ref serviceStatus);
 
                     log.LogMessage(Message.M1004_EventInformation, "SaveServedLunchToCodeks. SavedId: " + String.Join(", ", response.SavedIds.ToArray()), "");
 
@@ -384,7 +384,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                     // we are trying to get locations that are actually visible on screen
 
                     var serviceStatus = new Fentevo.Rest.Shared.RestResponseStatus();
-                    LunchPlacesResponse lr = (LunchPlacesResponse)codeksClient.ExecuteXML<LunchPlacesResponse>("/access/places/getalllunchlocations", lp, ref serviceStatus);
+                    LunchPlacesResponse lr = codeksClient.ExecuteXML<LunchPlacesResponse>("/access/places/getalllunchlocations", lp, ref serviceStatus);
 
                     return lr.Places;
                 }
@@ -410,7 +410,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                         new Fentevo.Rest.Services.Apps.Lunch.LunchGetLocationIntervalsRequest();
                     request.PlaceId = placeId;
                     var serviceStatus = new Fentevo.Rest.Shared.RestResponseStatus();
-                    IntervalsListLunchServiceResponse response = (IntervalsListLunchServiceResponse)codeksClient.ExecuteXML<IntervalsListLunchServiceResponse>("/apps/lunch/getplaceintervals", request, ref serviceStatus);
+                    IntervalsListLunchServiceResponse response = codeksClient.ExecuteXML<IntervalsListLunchServiceResponse>("/apps/lunch/getplaceintervals", request, ref serviceStatus);
                     return response.Intervals;
                 }
                 catch (Exception e)
@@ -434,7 +434,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                     request.PlaceId = Configuration.PlaceId;
 
                     var serviceStatus = new Fentevo.Rest.Shared.RestResponseStatus();
-                    var response = (LunchGetSchedulesResponse)codeksClient.ExecuteXML<LunchGetSchedulesResponse>("/apps/lunch/getschedules", request, ref serviceStatus);
+                    var response = codeksClient.ExecuteXML<LunchGetSchedulesResponse>("/apps/lunch/getschedules", request, ref serviceStatus);
                     return response.Schedules;
                 }
                 catch (Exception e)
