@@ -91,10 +91,9 @@ namespace Fentevo.Lunch.Client.Win
                         {
                             // The cook row starts with menu id 0, which keeps the default name
                             // colour until an ordered or changed menu id replaces it below.
-                            int ccc = 0; // First time used to show Visitors without predefined menu - return 0 for default selected menu to show - 0 means name color get default
                             LunchMenuServedData lunchMenu = new LunchMenuServedData()
                             {
-                                MenuId = ccc,
+                                MenuId = 0, // First time used to show Visitors without predefined menu - return 0 for default selected menu to show - 0 means name color get default
                                 UserId = user.Id,
                                 VisitorId = user.VisitorId,
                                 TimeServed = je.Time,
@@ -798,11 +797,9 @@ namespace Fentevo.Lunch.Client.Win
             Tuple<LunchMenuOrderRequest, DateTime> orderData = (Tuple<LunchMenuOrderRequest, DateTime>)e.Argument;
 
             LunchMenuOrderRequest req = orderData.Item1;
-            Tuple<LunchGetOrderedMenuIdsResponse, DateTime> result = new Tuple<LunchGetOrderedMenuIdsResponse, DateTime>(
+            e.Result = new Tuple<LunchGetOrderedMenuIdsResponse, DateTime>(
                 AppLogic.Repository.SaveOrderedMenu(req.UserId, req.Date, req.MenuId, req.ScheduleId),
                 orderData.Item2);
-
-            e.Result = result;
 
             log.LogMessage(Logger.Message.FUNCTION_IN, "backgroundOrderMenu_DoWork OUT", "");
         }

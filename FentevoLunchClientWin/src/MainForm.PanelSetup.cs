@@ -21,13 +21,10 @@ namespace Fentevo.Lunch.Client.Win
         private void SetUpCookAndUserPanels()
         {
             lblUserSelectedInterval.Font = new Font(lblUserSelectedInterval.Font.FontFamily, AppLogic.Configuration.descriptionFontSize, FontStyle.Regular);
-            // The end date is copied through its tick count, so reading the day and month here
-            // never touches dateShowingStop itself.
-            DateTime oldTicks = new DateTime(dateShowingStop.Ticks);
             // Shows the period as day.month. - day.month. with no leading zeros and no year, so 5
             // March to 12 April reads "5.3. - 12.4.". Periods that span a year boundary look the
             // same as ones inside a single year.
-            lblSelectedPeriod.Text = dateShowingStart.Day.ToString() + "." + dateShowingStart.Month.ToString() + ". - " + oldTicks.Day.ToString() + "." + oldTicks.Month.ToString() + ".";
+            lblSelectedPeriod.Text = dateShowingStart.Day.ToString() + "." + dateShowingStart.Month.ToString() + ". - " + dateShowingStop.Day.ToString() + "." + dateShowingStop.Month.ToString() + ".";
             lblSelectedPeriod.Font = new Font(lblSelectedPeriod.Font.FontFamily, AppLogic.Configuration.descriptionFontSize, FontStyle.Regular);
 
             lblCurrentUser.Font = new Font(lblCurrentUser.Font.FontFamily, AppLogic.Configuration.menuOptionFont, FontStyle.Bold);

@@ -463,8 +463,7 @@ namespace Fentevo.Lunch.Client.Win
                 // day after the fourth one, so the menu query still ends one day past the last
                 // visible day (for example Mon to Thu gives a stop of Fri).
                 shownDates = shownDates.GetRange(0, 4);
-                dateShowingStop = shownDates[3];
-                dateShowingStop = dateShowingStop.AddDays(1);
+                dateShowingStop = shownDates[3].AddDays(1);
             }
             // Offset 0 always maps to the initially shown dates. Other offsets are not added here.
             DatesPerOffset = new Dictionary<int, List<DateTime>>()
@@ -479,10 +478,10 @@ namespace Fentevo.Lunch.Client.Win
             if (RequireArrivalSchedule)
                 arrivalSchedules = Repository.GetLunchSchedules();
 
-            var tmp = Repository.GetLocationMenuTypeData();
+            var menuTypeData = Repository.GetLocationMenuTypeData();
           
-            menuTypes = tmp.menuTypes;
-            menuGroups = tmp.menuGroups;
+            menuTypes = menuTypeData.menuTypes;
+            menuGroups = menuTypeData.menuGroups;
 
             Repository.GetGuests(ref visitors, ref visitorMeals);
 
@@ -606,8 +605,7 @@ namespace Fentevo.Lunch.Client.Win
 
             // Prints using the user's selected interval. ShowAvailableMenus instead uses the
             // interval passed in, so the two can show different intervals.
-            var tmpInterval = intervals.FirstOrDefault(i => i.Id == currentUserSelectedInterval);
-            panelData.PrintMenus(pnl, tmpInterval);
+            panelData.PrintMenus(pnl, intervals.FirstOrDefault(i => i.Id == currentUserSelectedInterval));
         }
 
         public delegate void ShowAvailableMenusCallback(int menusForIntervalId);
@@ -637,9 +635,7 @@ namespace Fentevo.Lunch.Client.Win
                     if (availableMenus.Count < 0)
                         continue;
 
-                    var tmpInterval = intervals.FirstOrDefault(i => i.Id == menusForIntervalId);
-
-                    dayPanelDatas[i].PrintMenus(pnl, tmpInterval);
+                    dayPanelDatas[i].PrintMenus(pnl, intervals.FirstOrDefault(i => i.Id == menusForIntervalId));
                 }
             }
         }

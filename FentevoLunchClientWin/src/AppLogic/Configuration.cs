@@ -174,8 +174,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                     backgroundWorkerTimeout = (int)(restCallTimeout * 1.5);
                     if ((restCallLongTimeout < 50) || (restCallLongTimeout > 30000))
                         restCallLongTimeout = 6000;
-                    var tmpValue = clientIni.Sections["Settings"].GetValue("ForSmallerScreen");
-                    ForSmallerScreen = tmpValue?.Equals("True", StringComparison.OrdinalIgnoreCase) ?? false;
+                    ForSmallerScreen = clientIni.Sections["Settings"].GetValue("ForSmallerScreen")?.Equals("True", StringComparison.OrdinalIgnoreCase) ?? false;
 
                     if (clientIni.Sections["Preferances"] != null)
                     {

@@ -172,12 +172,9 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                     menuRequest.DateTo = dateTo;
                     menuRequest.VisitorId = visitorId;
 
-                    RestResponseStatus serviceStatus;
-                    serviceStatus = new RestResponseStatus();
+                    RestResponseStatus serviceStatus = new RestResponseStatus();
 
-                    var response = codeksClient.ExecuteXML<LunchGetOrderedMenuIdsResponse>("/apps/lunch/getorderedmenuids", menuRequest, ref serviceStatus);
-
-                    return response;
+                    return codeksClient.ExecuteXML<LunchGetOrderedMenuIdsResponse>("/apps/lunch/getorderedmenuids", menuRequest, ref serviceStatus);
 
                 }
                 catch (Exception e)
@@ -241,9 +238,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                     menuOrderRequest.PlaceId = Configuration.PlaceId;
 
                     var serviceStatus = new Fentevo.Rest.Shared.RestResponseStatus();
-                    var response = codeksClient.ExecuteXML<LunchGetOrderedMenuIdsResponse>("/apps/lunch/ordermenu", menuOrderRequest, ref serviceStatus);
-
-                    return response;
+                    return codeksClient.ExecuteXML<LunchGetOrderedMenuIdsResponse>("/apps/lunch/ordermenu", menuOrderRequest, ref serviceStatus);
 
                 }
                 catch (Exception e)
@@ -745,10 +740,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                     int fetched = dateList.Count;
                     if (dateList.Count > 0)
                     {
-                        int lastIndex = dateList.Count - 1;
-
-                        dateShowingStop = dateList[lastIndex];
-                        dateShowingStop = dateShowingStop.AddDays(1);
+                        dateShowingStop = dateList[dateList.Count - 1].AddDays(1);
 
 
                         while ((Configuration.numberOfBlockedkDays >= dateList.Count))
@@ -843,10 +835,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
 
                     if (dateList.Count > 0)
                     {
-                        int lastIndex = dateList.Count - 1;
-
-                        dateShowingStop = dateList[lastIndex];
-                        dateShowingStop = dateShowingStop.AddDays(1);
+                        dateShowingStop = dateList[dateList.Count - 1].AddDays(1);
 
                     }
                     return dateList;
