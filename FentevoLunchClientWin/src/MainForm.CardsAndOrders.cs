@@ -31,12 +31,12 @@ namespace Fentevo.Lunch.Client.Win
         {
             try
             {               
-                foreach (var je in events)
+                foreach (var cardEvent in events)
                 {
-                    log.LogMessage(Logger.Message.CARD_EVENT, "Processing card event: " + je.UserToken + " event time: " + je.Time.ToString(), "", "GetCards", null, 10);
+                    log.LogMessage(Logger.Message.CARD_EVENT, "Processing card event: " + cardEvent.UserToken + " event time: " + cardEvent.Time.ToString(), "", "GetCards", null, 10);
 
                     // Get user                    
-                    LcUser user = AppLogic.Repository.GetLocalUser(je.UserToken);
+                    LcUser user = AppLogic.Repository.GetLocalUser(cardEvent.UserToken);
 
                     // Unknown cards still get a placeholder user with Id 0 so the cook sees the
                     // card and a served record is kept.
@@ -46,7 +46,7 @@ namespace Fentevo.Lunch.Client.Win
                         user.Lastname = unknown;
                         user.Firstname = userKeyword;
 
-                        log.LogMessage(Logger.Message.CARD_EVENT, "Card " + je.UserToken + " was not found in the database", "", "GetLocalUser", null, 10);
+                        log.LogMessage(Logger.Message.CARD_EVENT, "Card " + cardEvent.UserToken + " was not found in the database", "", "GetLocalUser", null, 10);
                     }
 
                     if (user != null)
@@ -96,10 +96,10 @@ namespace Fentevo.Lunch.Client.Win
                                 MenuId = 0, // First time used to show Visitors without predefined menu - return 0 for default selected menu to show - 0 means name color get default
                                 UserId = user.Id,
                                 VisitorId = user.VisitorId,
-                                TimeServed = je.Time,
+                                TimeServed = cardEvent.Time,
                                 IntervalId = currentIntervalId,
                                 PlaceId = AppLogic.Configuration.PlaceId,
-                                Card = je.UserToken,
+                                Card = cardEvent.UserToken,
                                 CacheId = 0
                             };
 

@@ -87,12 +87,12 @@ public partial class MainForm : Form
         if ((intervals == null) || (intervals.Count == 0))
             return;
 
-        var curIntervalId = intervals.Find(x => x.Id == currentIntervalId);
-        if (curIntervalId != null)
+        var curInterval = intervals.Find(x => x.Id == currentIntervalId);
+        if (curInterval != null)
         {
-            SetCookCurrentIntervalText(curIntervalId.Name);
+            SetCookCurrentIntervalText(curInterval.Name);
             if (currentUserShownTimerStarted == DateTime.MinValue)
-                SetUserSelectedIntervalText(curIntervalId.Name);
+                SetUserSelectedIntervalText(curInterval.Name);
         }
         else
         {
@@ -496,7 +496,7 @@ public partial class MainForm : Form
 
         if (selectedMenuId > 0)
         {
-            var selected = todayChangedAlternativeMenus.First(amfu => amfu.Id == selectedMenuId);
+            var selected = todayChangedAlternativeMenus.First(am => am.Id == selectedMenuId);
             string menuTitle = selected != null ? selected.Title : "";
             string menuDesc = selected != null ? selected.LunchDesc : "";
             ShowOrderedMenu(menuTitle, menuDesc);
@@ -593,13 +593,13 @@ public partial class MainForm : Form
                         }
                         else
                         {
-                            ServedMenusData nd = servedMenuDatas.FirstOrDefault(smds => smds.Id == PanelDataId);
-                            if (nd != null)
+                            ServedMenusData servedData = servedMenuDatas.FirstOrDefault(smds => smds.Id == PanelDataId);
+                            if (servedData != null)
                             {
-                                nd.menuTitle = menuTitle;
+                                servedData.menuTitle = menuTitle;
                                 // Labels are found by name fragment; any other controls in the
                                 // panel are left as they are.
-                                foreach (Control c in nd.ownerPanel.Controls)
+                                foreach (Control c in servedData.ownerPanel.Controls)
                                 {
                                     if (c.Name.Contains("lblCookMenuTitle"))
                                     {

@@ -23,14 +23,14 @@ namespace Fentevo.Lunch.Client.Win
             // Configuration.Configure can log.
             XmlConfigurator.Configure();
             Configuration.Configure(args);
-            string text = Path.Combine(Configuration.LunchDataDir, "LunchClientLogger.config");
+            string logConfigPath = Path.Combine(Configuration.LunchDataDir, "LunchClientLogger.config");
             // On first run there is no logger config in the data directory, so a default one is
             // written there before it is loaded.
-            if (!File.Exists(text))
+            if (!File.Exists(logConfigPath))
             {
-                Configuration.CreateLogConfig(text);
+                Configuration.CreateLogConfig(logConfigPath);
             }
-            FileInfo configFile = new FileInfo(text);
+            FileInfo configFile = new FileInfo(logConfigPath);
             // Second pass replaces the earlier setup with the per-installation file.
             XmlConfigurator.Configure(configFile);
             log.LogMessage(Fentevo.FentevoLib.Logger.Message.logINFO, "Program started", "");

@@ -19,7 +19,7 @@ namespace Fentevo.Lunch.Client.Win
         {
             this.components = new System.ComponentModel.Container();
             this.pnlLunchMenus = new System.Windows.Forms.Panel();
-            this.tmpLunchSelectionChange = new System.Windows.Forms.Timer(this.components);
+            this.tmrLunchSelectionChange = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
             // pnlLunchMenus
@@ -31,10 +31,10 @@ namespace Fentevo.Lunch.Client.Win
             this.pnlLunchMenus.Size = new System.Drawing.Size(395, 492);
             this.pnlLunchMenus.TabIndex = 0;
             // 
-            // tmpLunchSelectionChange
+            // tmrLunchSelectionChange
             // 
-            this.tmpLunchSelectionChange.Interval = 1000;
-            this.tmpLunchSelectionChange.Tick += new System.EventHandler(this.LunchSelectionChangeTimer_Tick);
+            this.tmrLunchSelectionChange.Interval = 1000;
+            this.tmrLunchSelectionChange.Tick += new System.EventHandler(this.LunchSelectionChangeTimer_Tick);
             // 
             // frmLunchChange
             // 
@@ -57,6 +57,6 @@ namespace Fentevo.Lunch.Client.Win
         #endregion
 
         private System.Windows.Forms.Panel pnlLunchMenus;
-        private System.Windows.Forms.Timer tmpLunchSelectionChange;
+        private System.Windows.Forms.Timer tmrLunchSelectionChange;
     }
 }

@@ -31,11 +31,11 @@ namespace Fentevo.Lunch.Client.Win
         {
             int i = 0;
             menus = listOfMenus;
-            var no = menus.Count;
+            var menuCount = menus.Count;
             // Panels share the container height minus the gaps between them, e.g. 492 high, 3
             // menus, padding 6: (492 - 12) / 3 = 160. An empty list divides by zero.
-            var panelHeight = (this.pnlLunchMenus.Height - (no - 1) * Configuration.panelPadding) / no;
-            if (no > 1)
+            var panelHeight = (this.pnlLunchMenus.Height - (menuCount - 1) * Configuration.panelPadding) / menuCount;
+            if (menuCount > 1)
             {
                 // Menus are shown sorted by title, so display order does not follow the order
                 // passed in.
@@ -127,7 +127,7 @@ namespace Fentevo.Lunch.Client.Win
             var remaining = 4 - (int)ts.TotalSeconds;
             if (remaining < 0)
             {
-                this.tmpLunchSelectionChange.Stop();
+                this.tmrLunchSelectionChange.Stop();
                 this.DialogResult = DialogResult.Cancel;
                 this.Hide();
             }
@@ -139,7 +139,7 @@ namespace Fentevo.Lunch.Client.Win
             this.Activate();
             // Marks the start of the hide countdown; the 1-second timer measures from here.
             LunchChangeFormClose = DateTime.Now;
-            this.tmpLunchSelectionChange.Start();
+            this.tmrLunchSelectionChange.Start();
         }
     }
 }

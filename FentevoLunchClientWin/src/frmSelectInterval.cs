@@ -29,9 +29,9 @@ namespace Fentevo.Lunch.Client.Win
         public void LoadIntervals(List<Interval> availibleIntervals)
         {
             this.intervals = availibleIntervals;
-            int num = this.intervals.Count;
-            int num2 = (this.pnlUserIntervalOptions.Height - (num - 1) * Configuration.panelPadding) / num;
-            int num3 = 0;
+            int intervalCount = this.intervals.Count;
+            int panelHeight = (this.pnlUserIntervalOptions.Height - (intervalCount - 1) * Configuration.panelPadding) / intervalCount;
+            int top = 0;
             // Options from any earlier load are disposed and removed first, so reopening the form
             // never stacks old buttons.
             foreach (Control old in this.pnlUserIntervalOptions.Controls.Cast<Control>().ToList())
@@ -40,10 +40,10 @@ namespace Fentevo.Lunch.Client.Win
             foreach (Interval current in this.intervals)
             {
                 Panel panel = new Panel();
-                panel.Height = num2;
+                panel.Height = panelHeight;
                 panel.Width = this.pnlUserIntervalOptions.Width;
-                panel.Top = num3;
-                num3 += panel.Height + Configuration.panelPadding;
+                panel.Top = top;
+                top += panel.Height + Configuration.panelPadding;
                 Label label = new Label();
                 label.Text = current.Name;
                 // The interval id travels in Tag, and the click handler reads it back from there.

@@ -248,23 +248,23 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                 lblPanel.Height = lblType.Height;
                 lblPanel.BackColor = Color.Transparent;
 
-                Label lblTerrmincalTime = new Label();
-                lblTerrmincalTime.Dock=DockStyle.Fill;
+                Label lblArrivalTime = new Label();
+                lblArrivalTime.Dock=DockStyle.Fill;
                 if (Configuration.ForSmallerScreen == true)
                 {
-                    lblTerrmincalTime.Font = new Font(lblTerrmincalTime.Font.FontFamily, Configuration.smallScreentitleFontSize, FontStyle.Bold);
+                    lblArrivalTime.Font = new Font(lblArrivalTime.Font.FontFamily, Configuration.smallScreentitleFontSize, FontStyle.Bold);
 
                 }
                 else
                 {
-                    lblTerrmincalTime.Font = new Font(lblTerrmincalTime.Font.FontFamily, Configuration.titleFontSize, FontStyle.Bold);
+                    lblArrivalTime.Font = new Font(lblArrivalTime.Font.FontFamily, Configuration.titleFontSize, FontStyle.Bold);
                 }
-                lblTerrmincalTime.Text="";
-                lblTerrmincalTime.TextAlign = ContentAlignment.MiddleCenter;
-                lblTerrmincalTime.Tag = menu.Id;
+                lblArrivalTime.Text="";
+                lblArrivalTime.TextAlign = ContentAlignment.MiddleCenter;
+                lblArrivalTime.Tag = menu.Id;
 
-                lblPanel.Controls.Add(lblTerrmincalTime); 
-                scheduleArrivalLabels.Add(lblTerrmincalTime);
+                lblPanel.Controls.Add(lblArrivalTime); 
+                scheduleArrivalLabels.Add(lblArrivalTime);
 
                 int lblContentHeight = subPanelHeight- lblType.Height;
 
@@ -408,12 +408,12 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
             currentUserId = 0; 
           
 
-            foreach (Panel temp in menuPanels)
+            foreach (Panel menuPanel in menuPanels)
             {
                 // Only selected panels are reset. This also clears group content text and puts the
                 // menu part of the Tag back to 0.
-                if (temp.BackColor == Configuration.SelectedMenuColor)
-                    HilightSelectedPanel(temp, Configuration.UnSelectedMenuColor, 0);
+                if (menuPanel.BackColor == Configuration.SelectedMenuColor)
+                    HilightSelectedPanel(menuPanel, Configuration.UnSelectedMenuColor, 0);
             }
 
             foreach (Label lbl in scheduleArrivalLabels)

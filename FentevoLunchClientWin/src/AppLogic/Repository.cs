@@ -478,8 +478,8 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                                 else
                                 {
                                     int dot = set.Key.IndexOf('-');
-                                    string ttype = set.Key.Substring(dot + 1);
-                                    if (Enum.TryParse(ttype, out LunchPlaceSetting.SettingKey pKey))
+                                    string settingName = set.Key.Substring(dot + 1);
+                                    if (Enum.TryParse(settingName, out LunchPlaceSetting.SettingKey pKey))
                                     {
                                         switch (pKey)
                                         {
@@ -503,7 +503,7 @@ namespace Fentevo.Lunch.Client.Win.AppLogic
                                     }
                                     else
                                     {
-                                        log.LogMessage(Message.M1002_EventException, "Unrecognised lunch setting: " + ttype, "", "GetLocationSettings");
+                                        log.LogMessage(Message.M1002_EventException, "Unrecognised lunch setting: " + settingName, "", "GetLocationSettings");
                                     }
                                 }
 
