@@ -6,6 +6,7 @@ using Fentevo.Lunch.Client.DomainCache;
 using Fentevo.Lunch.Client.Win.AppLogic;
 using Fentevo.Lunch.Client.Win.Properties;
 using Fentevo.Rest.Services.Apps.Lunch;
+using Fentevo.Rest.Shared.Responses;
 using FentevoHardware;
 using FentevoHardware.Definitions;
 using System;
@@ -584,7 +585,7 @@ namespace Fentevo.Lunch.Client.Win
             // The whole list is kept so later code can see which dates already have orders.
             currentUserOrderedMenuIds = result.OrderedMenuIds; // OrderedMenuIds ga potrebuješ zato, ker nemoreš kar ukazat da te datume stara na Null
 
-            if (result.Status == 0)
+            if (result.Status == ServiceOperationStatus.OK)
             {               
                 log.LogMessage(Logger.Message.FUNCTION_IN, "backgroundGetOrderedMenus Retrieved " + currentUserOrderedMenuIds.Count.ToString() + " menus","");
 
@@ -812,7 +813,7 @@ namespace Fentevo.Lunch.Client.Win
 
             LunchGetOrderedMenuIdsResponse result = resultData.Item1;
 
-            if (result.Status == 0)
+            if (result.Status == ServiceOperationStatus.OK)
             {
                 // The answer lists the diner's orders of that day, which replace the ones kept
                 // since the swipe, so that a redraw highlights them too.
@@ -829,7 +830,7 @@ namespace Fentevo.Lunch.Client.Win
                     dpd.HilightSelectedMenus(currentUserId, result.OrderedMenuIds);
                 }
             }
-            else if (result.Status == 4) // Status 4 = OnlyOneMealPerDay
+            else if (result.Status == ServiceOperationStatus.OnlyOneMealPerDay)
             {
                 Point selectedDayPanelLocation = GetDayPanelPosition(resultData.Item2);
 
